@@ -455,7 +455,7 @@ ctx.stroke();
         /// </summary>
         /// <param name="fontSizeNumber">指定値（1～7）</param>
         /// <returns>フォントサイズ文字列</returns>
-        protected string getFontSizeString(int fontSizeNumber)
+        protected static string getFontSizeString(int fontSizeNumber)
         {
             int fontSize = getFontSize(fontSizeNumber);
             // getFontSize never returns 0 or less, so this method always yields a "px" string.

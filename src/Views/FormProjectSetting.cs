@@ -111,7 +111,7 @@ namespace DlDesigner.Views
                 }
 
                 // プロジェクトフォルダのパスを参照不可
-                Control[] ctlBtnSelectFolder = this.Controls.Find("btnSelectFolder", true);
+                System.Windows.Forms.Control[] ctlBtnSelectFolder = this.Controls.Find("btnSelectFolder", true);
                 // btnSelectFolder and btnCancel are locals in InitializeComponent, not fields, so
                 // they can only be reached by name. Renaming them in the designer makes these
                 // lookups find nothing.
@@ -161,7 +161,7 @@ namespace DlDesigner.Views
             if (GlobalConstant.PRJ_IS_FIST_START)
             {
                 // キャンセル不可
-                Control[] ctlBtnCancel = this.Controls.Find("btnCancel", true);
+                System.Windows.Forms.Control[] ctlBtnCancel = this.Controls.Find("btnCancel", true);
                 if (ctlBtnCancel.Length != 0)
                 {
                     ctlBtnCancel[0].Enabled = false;
