@@ -30,6 +30,7 @@ namespace DlDesigner.Views.Connection
 			lblDefaultPort.Text = string.Format(Resources.FormConnectionSetting_DefaultPortLabel, GlobalConstant.DEFAULT_NETWORK_PORT);
 			rdoUsb.Checked = GlobalConstant.USE_USB_COM;
 			rdoNetwork.Checked = !rdoUsb.Checked;
+			rdoUsb_CheckedChanged(this, EventArgs.Empty);
 		}
 
 		private void rdoUsb_CheckedChanged(object sender, EventArgs e)
