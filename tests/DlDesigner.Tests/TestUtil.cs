@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 
 namespace DlDesigner.Tests
 {
@@ -7,9 +12,64 @@ namespace DlDesigner.Tests
     /// </summary>
     internal static class TestUtil
     {
+        private const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
         public static string NewFolder()
         {
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        }
+
+        /// <summary>
+        /// A private field of a form or control, as the program's handlers see it.
+        /// </summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, ANY).GetValue(target);
+        }
+
+        /// <summary>
+        /// Calls a private method (an event handler takes sender and EventArgs).
+        /// </summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(ANY).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            try
+            {
+                return method.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, target, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the action and answers every modal dialog it opens (message boxes included) with
+        /// the given result. Returns the text each dialog showed.
+        /// </summary>
+        public static List<string> AnswerDialogs(Action action, DialogResult answer = DialogResult.OK)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", ANY);
+                        shown.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                        form.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
     }
 }
