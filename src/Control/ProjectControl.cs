@@ -651,7 +651,9 @@ namespace DlDesigner.Control
             }));
             // Background, so an unfinished transfer does not keep the process alive on exit.
             t.IsBackground = true;
-            t.Start();
+            // Started once the dialog is shown: before its handle exists, sendFile sees no
+            // InvokeRequired and sends nothing.
+            dlgProgress.Shown += (sender, e) => t.Start();
             dlgProgress.ShowDialog(this);
             if (exce != null)
             {
