@@ -5,6 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The tests share the program's settings file and its static state, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DlDesigner.Tests
 {
     /// <summary>
@@ -50,7 +53,7 @@ namespace DlDesigner.Tests
 
         /// <summary>
         /// Runs the action and answers every modal dialog it opens (message boxes included) with
-        /// the given result. Returns the text each dialog showed.
+        /// the given result. Returns the text of each message box and the class of each other dialog.
         /// </summary>
         public static List<string> AnswerDialogs(Action action, DialogResult answer = DialogResult.OK)
         {
@@ -62,7 +65,7 @@ namespace DlDesigner.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         FieldInfo text = form.GetType().GetField("msgbox_text", ANY);
-                        shown.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                        shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
                         form.DialogResult = answer;
                     }
                 };

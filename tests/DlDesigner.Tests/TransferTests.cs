@@ -1,0 +1,145 @@
+using DlDesigner.Control;
+using DlDesigner.Model;
+using DlDesigner.Properties;
+using DlDesigner.Views;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DlDesigner.Tests
+{
+    /// <summary>
+    /// Connection test and Send to device (jobs 14 and 15) against the device stand-in of stubs/,
+    /// through ProjectControl.sendRomFile and FormConnection as the main window uses them.
+    /// </summary>
+    public class TransferTests : IDisposable
+    {
+        private readonly string projectPath = TestUtil.NewFolder();
+        private readonly string store = TestUtil.NewFolder();
+        private readonly string pty = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private Process device;
+
+        public void Dispose()
+        {
+            if (device != null && !device.HasExited)
+            {
+                device.Kill();
+            }
+            Directory.Delete(projectPath, true);
+            Directory.Delete(store, true);
+        }
+
+        private static int freePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Starts the stand-in and points the connection settings at it.
+        /// </summary>
+        private void startDevice(string options, bool usb, string password = "password")
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "dl30_device.py")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            int port = freePort();
+            device = Process.Start(new ProcessStartInfo("python3", string.Format(
+                "\"{0}\" --port {1} --http-port {2} --pty \"{3}\" --store \"{4}\" --login admin --password password {5}",
+                Path.Combine(dir, "stubs", "dl30_device.py"), port, freePort(), pty, store, options))
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            device.StandardOutput.ReadLine();
+            GlobalConstant.USE_USB_COM = usb;
+            GlobalConstant.SELECTED_USB_COM = pty;
+            GlobalConstant.NETWORK_LIST = new[] { new CodeName("127.0.0.1", "dev") };
+            GlobalConstant.SELECTED_NETWORK = "dev";
+            GlobalConstant.SET_SELECTED_NETWORK_PORT(GlobalConstant.DEV_TYPE, port);
+            GlobalConstant.SERV_LOGIN_ID = "admin";
+            GlobalConstant.SERV_PASSWORD = password;
+        }
+
+        private ProjectControl newProject(PRJ_DEV_TYPE devType)
+        {
+            GlobalConstant.DEV_TYPE = devType;
+            string htmls = Directory.CreateDirectory(Path.Combine(projectPath, "Htmls")).FullName;
+            File.WriteAllText(Path.Combine(htmls, "Page_1.html"), "<html>hello</html>");
+            File.WriteAllBytes(Path.Combine(htmls, "big.bin"), new byte[3000]);
+            ProjectControl project = new ProjectControl(new ProjectProperty2 { ProjectId = "P1", ProjectPath = projectPath, DevType = devType });
+            project.initializeRomFile();
+            project.createRomFile();
+            project.saveRomFile();
+            return project;
+        }
+
+        private void sendAndCompare(string options, bool usb)
+        {
+            using (ProjectControl project = newProject(PRJ_DEV_TYPE.PRJ_DEV_TYPE_N))
+            {
+                startDevice(options, usb);
+                project.sendRomFile();
+            }
+            foreach (string name in new[] { "user_romfile.dat", "user_romfile.dir" })
+            {
+                Assert.Equal(File.ReadAllBytes(Path.Combine(projectPath, "RomFiles", name)), File.ReadAllBytes(Path.Combine(store, name)));
+            }
+        }
+
+        [Fact]
+        public void SendOverProtocol2()
+        {
+            sendAndCompare("", false);
+        }
+
+        [Fact]
+        public void SendOverProtocol1ToAnOldDevice()
+        {
+            sendAndCompare("--old", false);
+        }
+
+        [Fact]
+        public void SendOverUsbSerial()
+        {
+            sendAndCompare("", true);
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("--old")]
+        public void WrongPasswordIsRefusedOnSendAndAsksForLoginOnConnectionTest(string options)
+        {
+            using (ProjectControl project = newProject(PRJ_DEV_TYPE.PRJ_DEV_TYPE_N))
+            {
+                startDevice(options, false, "wrong");
+                ApplicationException ex = Assert.Throws<ApplicationException>(() => project.sendRomFile());
+                Assert.Equal(Resources.ExceptionMessage_PasswordError, ex.Message);
+            }
+            using (FormConnection con = new FormConnection())
+            {
+                Assert.Equal(new[] { "FormLogin" }, TestUtil.AnswerDialogs(() => TestUtil.Click(con, "btnConnect_Click"), DialogResult.Cancel));
+            }
+            Assert.False(File.Exists(Path.Combine(store, "user_romfile.dat")));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void GProjectIsRefusedByAnNDevice(bool usb)
+        {
+            using (ProjectControl project = newProject(PRJ_DEV_TYPE.PRJ_DEV_TYPE_G))
+            {
+                startDevice("--type N", usb);
+                ApplicationException ex = Assert.Throws<ApplicationException>(() => project.sendRomFile());
+                Assert.Equal(Resources.ExceptionMessage_NoMatchProjectFormat, ex.Message);
+            }
+        }
+    }
+}
