@@ -23,11 +23,12 @@ namespace DlDesigner.Tests
         }
 
         /// <summary>
-        /// A private field of a form or control, as the program's handlers see it.
+        /// A private field (or property) of a form or control, as the program's handlers see it.
         /// </summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, ANY).GetValue(target);
+            FieldInfo field = target.GetType().GetField(name, ANY);
+            return (T)(field != null ? field.GetValue(target) : target.GetType().GetProperty(name, ANY).GetValue(target));
         }
 
         /// <summary>
@@ -53,20 +54,35 @@ namespace DlDesigner.Tests
 
         /// <summary>
         /// Runs the action and answers every modal dialog it opens (message boxes included) with
-        /// the given result. Returns the text of each message box and the class of each other dialog.
+        /// the given result, after letting fill work on it; a dialog that fill closes keeps its
+        /// own result. Returns the text of each message box and the class of each other dialog.
         /// </summary>
-        public static List<string> AnswerDialogs(Action action, DialogResult answer = DialogResult.OK)
+        public static List<string> AnswerDialogs(Action action, DialogResult answer = DialogResult.OK, Action<Form> fill = null)
         {
             List<string> shown = new List<string>();
+            HashSet<Form> handled = new HashSet<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                     {
                         FieldInfo text = form.GetType().GetField("msgbox_text", ANY);
                         shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                        form.DialogResult = answer;
+                        handled.Add(form);
+                        // Posted, so that a message box the dialog opens meanwhile is answered by
+                        // the next tick.
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            if (text == null && fill != null)
+                            {
+                                fill(form);
+                            }
+                            if (form.Visible && form.DialogResult == DialogResult.None)
+                            {
+                                form.DialogResult = answer;
+                            }
+                        }));
                     }
                 };
                 timer.Start();
