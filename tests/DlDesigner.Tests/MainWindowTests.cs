@@ -233,6 +233,22 @@ namespace DlDesigner.Tests
         }
 
         [Fact]
+        public void EveryPaletteEntryIsPlacedSavedAndReopened()
+        {
+            openSamplePage();
+            foreach (PartsControl entry in mainField<List<PartsControl>>("partsList"))
+            {
+                TestUtil.Call(main, "partsCtrl_Click", entry, EventArgs.Empty);
+            }
+            string[] placed = parts.Select(p => p.myPartsProperty.getUniqueId()).OrderBy(k => k).ToArray();
+            Assert.Equal(20, placed.Length);
+            run("menuProjectSave_Click");
+            Assert.True(open(sample));
+            TestUtil.Call(main, "setPage", pages[0]);
+            Assert.Equal(placed, parts.Select(p => p.myPartsProperty.getUniqueId()).OrderBy(k => k).ToArray());
+        }
+
+        [Fact]
         public void PartsAreSelectedMovedCopiedEditedAndDeleted()
         {
             openSamplePage();
