@@ -344,6 +344,24 @@ namespace DlDesigner.Tests
         }
 
         [Fact]
+        public void PagesSentToTheDeviceShowItsValuesAndWriteToIt()
+        {
+            openSamplePage();
+            using (DeviceStandIn device = new DeviceStandIn("", false))
+            {
+                Assert.Equal(new[] { Resources.ConfirmationMessage_Transfer, Resources.CompleteMessage_CompleteTransferFile }, run("menuHtmlDlFileSend_Click"));
+                using (Browser browser = new Browser("http://127.0.0.1:" + device.HttpPort + "/Page_1.html"))
+                {
+                    Assert.Equal("Hello World", browser.WaitFor("$('#Label_001').text()", "Hello World"));
+                    Assert.Equal("OFF", browser.WaitFor("$('#Lamp_001').text()", "OFF"));
+                    browser.Click(230, 140);
+                    Assert.Equal("ON", browser.WaitFor("$('#Lamp_001').text()", "ON"));
+                    Assert.Equal("ON", browser.Evaluate("$('#Button_001').text()"));
+                }
+            }
+        }
+
+        [Fact]
         public void VersionShowsTheProgramVersion()
         {
             FormVersion version = null;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using DlDesigner.Views;
 using System.Windows.Forms;
 
 // The tests share the program's settings file and its static state, so they run one at a time.
@@ -55,7 +56,8 @@ namespace DlDesigner.Tests
         /// <summary>
         /// Runs the action and answers every modal dialog it opens (message boxes included) with
         /// the given result, after letting fill work on it; a dialog that fill closes keeps its
-        /// own result. Returns the text of each message box and the class of each other dialog.
+        /// own result. The transfer's progress dialog closes itself and is left alone. Returns the
+        /// text of each message box and the class of each other dialog.
         /// </summary>
         public static List<string> AnswerDialogs(Action action, DialogResult answer = DialogResult.OK, Action<Form> fill = null)
         {
@@ -65,7 +67,7 @@ namespace DlDesigner.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f) && !(f is FormProgress)).ToList())
                     {
                         FieldInfo text = form.GetType().GetField("msgbox_text", ANY);
                         shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);

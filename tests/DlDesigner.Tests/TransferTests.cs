@@ -3,10 +3,7 @@ using DlDesigner.Model;
 using DlDesigner.Properties;
 using DlDesigner.Views;
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,52 +16,17 @@ namespace DlDesigner.Tests
     public class TransferTests : IDisposable
     {
         private readonly string projectPath = TestUtil.NewFolder();
-        private readonly string store = TestUtil.NewFolder();
-        private readonly string pty = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private Process device;
+        private DeviceStandIn device;
 
         public void Dispose()
         {
-            if (device != null && !device.HasExited)
-            {
-                device.Kill();
-            }
+            device?.Dispose();
             Directory.Delete(projectPath, true);
-            Directory.Delete(store, true);
         }
 
-        private static int freePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        /// <summary>
-        /// Starts the stand-in and points the connection settings at it.
-        /// </summary>
         private void startDevice(string options, bool usb, string password = "password")
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "dl30_device.py")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
-            int port = freePort();
-            device = Process.Start(new ProcessStartInfo("python3", string.Format(
-                "\"{0}\" --port {1} --http-port {2} --pty \"{3}\" --store \"{4}\" --login admin --password password {5}",
-                Path.Combine(dir, "stubs", "dl30_device.py"), port, freePort(), pty, store, options))
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            device.StandardOutput.ReadLine();
-            GlobalConstant.USE_USB_COM = usb;
-            GlobalConstant.SELECTED_USB_COM = pty;
-            GlobalConstant.NETWORK_LIST = new[] { new CodeName("127.0.0.1", "dev") };
-            GlobalConstant.SELECTED_NETWORK = "dev";
-            GlobalConstant.SET_SELECTED_NETWORK_PORT(GlobalConstant.DEV_TYPE, port);
-            GlobalConstant.SERV_LOGIN_ID = "admin";
-            GlobalConstant.SERV_PASSWORD = password;
+            device = new DeviceStandIn(options, usb, password);
         }
 
         private ProjectControl newProject(PRJ_DEV_TYPE devType)
@@ -89,7 +51,7 @@ namespace DlDesigner.Tests
             }
             foreach (string name in new[] { "user_romfile.dat", "user_romfile.dir" })
             {
-                Assert.Equal(File.ReadAllBytes(Path.Combine(projectPath, "RomFiles", name)), File.ReadAllBytes(Path.Combine(store, name)));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(projectPath, "RomFiles", name)), File.ReadAllBytes(Path.Combine(device.Store, name)));
             }
         }
 
@@ -126,7 +88,7 @@ namespace DlDesigner.Tests
             {
                 Assert.Equal(new[] { "FormLogin" }, TestUtil.AnswerDialogs(() => TestUtil.Click(con, "btnConnect_Click"), DialogResult.Cancel));
             }
-            Assert.False(File.Exists(Path.Combine(store, "user_romfile.dat")));
+            Assert.False(File.Exists(Path.Combine(device.Store, "user_romfile.dat")));
         }
 
         [Theory]
