@@ -66,6 +66,8 @@ namespace DlDesigner.Control
         public PropertyContainer(string name, PRJ_DEV_TYPE Type, bool alphaNumOnly = false)
         {
             InitializeComponent();
+            // The lists bind at once, so a value selected before the row is shown stays selected.
+            BindingContext = new BindingContext();
             Dock = DockStyle.Bottom;
             lblValue.Visible = false;
             txtValue.Visible = false;

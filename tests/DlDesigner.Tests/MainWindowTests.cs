@@ -31,7 +31,8 @@ namespace DlDesigner.Tests
             sample = Path.Combine(baseDir, "HelloWorldProject", "HelloWorldProject.dlpj");
             GlobalConstant.PJ_BASE_DIR = baseDir;
             GlobalConstant.PRJ_IS_FIST_START = true;
-            TestUtil.Call(main, "FormMain_Load", main, EventArgs.Empty);
+            // Shown as the program shows it, so that its controls are created.
+            main.Show();
         }
 
         public void Dispose()
@@ -193,8 +194,16 @@ namespace DlDesigner.Tests
         public void PagesAreAddedCopiedDeletedAndTheirPropertiesChecked()
         {
             openSamplePage();
+            Assert.Empty(TestUtil.AnswerDialogs(() => TestUtil.Call(main, "pageCtrl_copyPage", pages[0], EventArgs.Empty)));
+            Assert.Equal("Page_2", page.myPageProperty.PageId);
+            Assert.Equal(3, parts.Count);
+            Assert.Empty(TestUtil.AnswerDialogs(() => TestUtil.Call(main, "pageCtrl_deletePage", page, EventArgs.Empty)));
+            Assert.Single(pages);
+            Assert.Null(page);
+
             run("btnNewPage_Click");
             Assert.Equal("Page_2", page.myPageProperty.PageId);
+            Assert.Empty(parts);
             PropertyContainer id = row(pageRows, Resources.PageProp_ID);
             Assert.Equal(new[] { Resources.ErrorMessage_DuplicatePageID }, edit(id, "page_1"));
             Assert.Equal(new[] { Resources.ErrorMessage_PageIDNumberOfCharsOverMax }, edit(id, new string('a', 20)));
@@ -204,13 +213,6 @@ namespace DlDesigner.Tests
             Assert.Equal(new[] { Resources.ErrorMessage_OutOfRangeUpdateCycle }, edit(row(pageRows, Resources.PageProp_UpdatePeriodMS), "50"));
             Assert.Empty(edit(row(pageRows, Resources.PageProp_Name), "Top page"));
             Assert.Equal("Top page", pages.First(p => p.myPageProperty.PageId == "Top").Text);
-
-            TestUtil.Call(main, "pageCtrl_copyPage", pages[0], EventArgs.Empty);
-            Assert.Equal(3, pages.Count);
-            Assert.Equal(3, parts.Count);
-            TestUtil.Call(main, "pageCtrl_deletePage", page, EventArgs.Empty);
-            Assert.Equal(2, pages.Count);
-            Assert.Null(page);
         }
 
         [Fact]
@@ -238,8 +240,13 @@ namespace DlDesigner.Tests
             openSamplePage();
             foreach (PartsControl entry in mainField<List<PartsControl>>("partsList"))
             {
-                TestUtil.Call(main, "partsCtrl_Click", entry, EventArgs.Empty);
+                Assert.Empty(TestUtil.AnswerDialogs(() => TestUtil.Call(main, "partsCtrl_Click", entry, EventArgs.Empty)));
+                Application.DoEvents();
             }
+            LampButtonProperty lampButton = parts.Select(p => p.myPartsProperty).OfType<LampButtonProperty>().First(p => !p.On1Only);
+            Assert.Equal(3, lampButton.On1LabelSize);
+            Assert.Equal("center", lampButton.On1TextAlign);
+            Assert.Equal(2, lampButton.SetOn2TypCh.ChNo);
             string[] placed = parts.Select(p => p.myPartsProperty.getUniqueId()).OrderBy(k => k).ToArray();
             Assert.Equal(20, placed.Length);
             run("menuProjectSave_Click");
