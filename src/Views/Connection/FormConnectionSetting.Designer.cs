@@ -91,7 +91,6 @@ namespace DlDesigner.Views.Connection
 			cmbUsbCom.DisplayMember = "Name";
 			cmbUsbCom.FormattingEnabled = true;
 			cmbUsbCom.Name = "cmbUsbCom";
-			cmbUsbCom.ValueMember = "Code";
 			componentResourceManager.ApplyResources(pnlNetwork, "pnlNetwork");
 			pnlNetwork.Controls.Add(lblDefaultPort);
 			pnlNetwork.Controls.Add(txtPort);

@@ -18,7 +18,7 @@ namespace DlDesigner.Views.Connection
 		{
 			InitializeComponent();
 			this.devType = devType;
-			cmbUsbCom.DataSource = GlobalConstant.USB_COM_LIST.ToList();
+			cmbUsbCom.Items.AddRange(GlobalConstant.USB_COM_LIST.ToArray());
 			// 一覧にないポート（擬似端末のパスなど）も入力できます。
 			cmbUsbCom.Text = GlobalConstant.SELECTED_USB_COM;
 			foreach (CodeName codename in GlobalConstant.NETWORK_LIST)
@@ -71,7 +71,6 @@ namespace DlDesigner.Views.Connection
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			CodeName network = lstNetwork.SelectedItem as CodeName;
-			int port;
 			if (rdoUsb.Checked)
 			{
 				if (!Util.checkNotEmpty(cmbUsbCom.Text, lblUsbCom.Text))
@@ -88,14 +87,15 @@ namespace DlDesigner.Views.Connection
 			{
 				return;
 			}
-			port = Convert.ToInt32(txtPort.Text);
+			int port = Convert.ToInt32(txtPort.Text);
 			if (port < 1 || port > 65535)
 			{
 				Util.ShowError(Resources.ErrorMessage_OutOfRangePortNo);
 				return;
 			}
-			// 一覧の表示名で選ばれた場合も、保存するのはポートのコードです。
-			GlobalConstant.SELECTED_USB_COM = (cmbUsbCom.SelectedItem as CodeName)?.Name == cmbUsbCom.Text ? (string)cmbUsbCom.SelectedValue : cmbUsbCom.Text;
+			// 一覧から選ばれた場合は、表示名ではなくポートのコードを保存します。
+			CodeName usbCom = cmbUsbCom.SelectedItem as CodeName;
+			GlobalConstant.SELECTED_USB_COM = (usbCom != null && usbCom.Name == cmbUsbCom.Text) ? usbCom.Code : cmbUsbCom.Text;
 			GlobalConstant.NETWORK_LIST = lstNetwork.Items.Cast<CodeName>();
 			GlobalConstant.SELECTED_NETWORK = network?.Name;
 			GlobalConstant.SET_SELECTED_NETWORK_PORT(devType, port);
