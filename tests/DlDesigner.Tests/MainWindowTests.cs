@@ -37,6 +37,8 @@ namespace DlDesigner.Tests
 
         public void Dispose()
         {
+            // The work folder of the open project goes with its control.
+            project?.Dispose();
             main.Dispose();
             Directory.Delete(baseDir, true);
         }
