@@ -14,7 +14,7 @@
 #include <unistd.h>
 
 enum { ERR_NONE = 0, ERR_HEAD_NG = 1, ERR_HEAD_RCV = 3, ERR_ALLOC = 5, ERR_RCV = 6, ERR_SEND = 7,
-       ERR_RCV_SIZE = 8, ERR_CONNECT = 12, ERR_NO_SUPPORT = 13 };
+       ERR_RCV_SIZE = 8, ERR_CONNECT = 12 };
 
 static int sock = -1;
 
@@ -145,11 +145,4 @@ int Put(int *err_id, int *error_code, const uint8_t *filename, const uint8_t *bu
     memcpy(error_message, text, textLen);
     error_message[textLen] = 0;
     return ok;
-}
-
-int Get(const uint8_t *filename, uint8_t *buf, uint64_t buf_size, uint64_t *size, int is_message, int *err_id)
-{
-    (void)filename; (void)buf; (void)buf_size; (void)size; (void)is_message;
-    *err_id = ERR_NO_SUPPORT;
-    return 0;
 }

@@ -18,7 +18,7 @@ STX, ETX, EOT, ENQ, ACK, NAK, ETB = 0x02, 0x03, 0x04, 0x05, 0x06, 0x15, 0x17
 TYPE_N, TYPE_G = 1, 2
 STATUS, RESULT, SEND, DATA, POLL, POLL_RESULT = b'S', b's', b'F', b'D', b'A', b'a'
 FILES = {'UDAT_P': 'user_romfile.dat', 'UDIR_P': 'user_romfile.dir'}
-CHANNELS = {'DI': 16, 'MD': 16, 'DO': 16, 'GDO': 32, 'AI': 8, 'PI': 8, 'MA': 8}
+CHANNELS = {'DI': (16, 32), 'MD': (16, 32), 'DO': (16, 32), 'GDO': (0, 32), 'AI': (8, 16), 'PI': (8, 16), 'MA': (8, 16)}
 DIGITAL = ('DI', 'MD', 'DO', 'GDO')
 
 
@@ -30,7 +30,7 @@ class Device:
         self.dev_type = TYPE_G if args.type == 'G' else TYPE_N
         self.lock = threading.Lock()
         self.files = {}
-        self.values = {t: [0] * n for t, n in CHANNELS.items() if t != 'GDO' or self.dev_type == TYPE_G}
+        self.values = {t: [0] * n[self.dev_type - 1] for t, n in CHANNELS.items() if n[self.dev_type - 1]}
         os.makedirs(args.store, exist_ok=True)
 
     def credentials_ok(self, login, password):
@@ -189,6 +189,8 @@ def serial(device, path):
     if os.path.lexists(path):
         os.remove(path)
     os.symlink(os.ttyname(slave), path)
+    args = device.args
+    print('DL-30%s stand-in: tcp %d, http %d, serial %s' % (args.type, args.port, args.http_port, args.pty), flush=True)
     buf = b''
     reply = None
     key, chunks, result = None, [], None
@@ -294,7 +296,6 @@ def main():
     web.device = device
     for target in (tcp.serve_forever, web.serve_forever):
         threading.Thread(target=target, daemon=True).start()
-    print('DL-30%s stand-in: tcp %d, http %d, serial %s' % (args.type, args.port, args.http_port, args.pty), flush=True)
     serial(device, args.pty)
 
 
