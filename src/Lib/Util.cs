@@ -68,7 +68,10 @@ namespace DlDesigner.Lib
             using (FileStream fs = new FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 // 画像の「埋め込みを解除」（掃き出し先の排他制御を避けるため）
-                return new Bitmap(Image.FromStream(fs));
+                using (Image image = Image.FromStream(fs))
+                {
+                    return new Bitmap(image);
+                }
             }
         }
 

@@ -266,8 +266,8 @@ namespace DlDesigner.Model
             string style = string.Empty;
             // ▷右
             style += string.Format("border-top: {0}px solid transparent; ", Height / 2);
-            // Halved top and bottom borders, with only the left border coloured, form a triangle
-            // that points right.
+            // Halved borders with the bottom and left ones coloured form the right-angled triangle
+            // with its right angle at the bottom left, as the designer draws it.
             style += string.Format("border-right: {0}px solid transparent; ", Width / 2);
             style += string.Format("border-bottom: {0}px solid {1}; ", Height / 2, string.Format("rgb({0},{1},{2})", this.BgR, this.BgG, this.BgB));
             style += string.Format("border-left: {0}px solid {1}; ", Width / 2, string.Format("rgb({0},{1},{2})", this.BgR, this.BgG, this.BgB));
@@ -283,8 +283,8 @@ namespace DlDesigner.Model
             string style = string.Empty;
             // ◁左
             style += string.Format("border-top: {0}px solid transparent; ", Height / 2);
-            // The coloured right border forms a triangle that points left. The bottom border is
-            // also coloured, unlike in the right-pointing variant.
+            // The coloured right and bottom borders form the right-angled triangle with its right
+            // angle at the bottom right, as the designer draws it.
             style += string.Format("border-right: {0}px solid {1}; ", Width / 2, string.Format("rgb({0},{1},{2})", this.BgR, this.BgG, this.BgB));
             style += string.Format("border-bottom: {0}px solid {1}; ", Height / 2, string.Format("rgb({0},{1},{2})", this.BgR, this.BgG, this.BgB));
             style += string.Format("border-left: {0}px solid transparent; ", Width / 2);

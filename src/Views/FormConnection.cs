@@ -105,12 +105,12 @@ namespace DlDesigner.Views {
 
         /// <summary>
         /// Uses getNetwork rather than getAddress, so no DNS lookup happens here. An unmatched
-        /// network shows an empty destination.
+        /// network or an unselected port shows an empty destination.
         /// </summary>
         private void refreshConnection() {
             if (GlobalConstant.USE_USB_COM) {
                 txtType.Text = Resources.FormConnection_Type_Usb;
-                txtDest.Text = getUsbCom().Name;
+                txtDest.Text = string.IsNullOrEmpty(GlobalConstant.SELECTED_USB_COM) ? string.Empty : getUsbCom().Name;
             } else {
                 txtType.Text = Resources.FormConnection_Type_Network;
 

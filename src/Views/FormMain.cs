@@ -632,7 +632,12 @@ namespace DlDesigner.Views
                 pageList.Sort(delegate(PageControl x, PageControl y) { return x.myPageProperty.CreatedDateTime.CompareTo(y.myPageProperty.CreatedDateTime); });
             }
 
-            // Clear detaches the old page controls without disposing them.
+            // The old page controls and their draw panels are disposed, which detaches them.
+            for (int i = pnlPageList.Controls.Count - 1; i >= 0; i--)
+            {
+                ((PageControl)pnlPageList.Controls[i]).pnlDraw.Dispose();
+                pnlPageList.Controls[i].Dispose();
+            }
             pnlPageList.Controls.Clear();
             // Adding the pages raises ControlAdded once per page, which wires their events.
             pnlPageList.Controls.AddRange(pageList.ToArray());
@@ -759,10 +764,11 @@ namespace DlDesigner.Views
             // Rebuilds the page rows for the new page, or empties them for null.
             loadPageProp();
             // The old Graphics is tied to the previous page's panel. Clearing it to Transparent
-            // wipes the guide lines drawn on it before it is dropped.
+            // wipes the guide lines drawn on it before it is disposed.
             if (this.guideLines != null)
             {
                 this.guideLines.Clear(Color.Transparent);
+                this.guideLines.Dispose();
                 this.guideLines = null;
             }
 
@@ -2923,7 +2929,11 @@ namespace DlDesigner.Views
                 }
             }
 
-            // Old rows are detached without being disposed and replaced in one AddRange.
+            // Old rows are disposed, which detaches them, and replaced in one AddRange.
+            for (int i = pnlPartsProp.Controls.Count - 1; i >= 0; i--)
+            {
+                pnlPartsProp.Controls[i].Dispose();
+            }
             pnlPartsProp.Controls.Clear();
             pnlPartsProp.Controls.AddRange(listCtrl.ToArray());
             pnlPartsProp.Parent.Refresh();
@@ -3109,6 +3119,7 @@ namespace DlDesigner.Views
                     // whole canvas and vanish on the next repaint.
                     this.guideLines.DrawLine(pen, polystartBase.X, 0, polystartBase.X, this.nowEditPage.pnlDraw.Height);
                     this.guideLines.DrawLine(pen, 0, polystartBase.Y, this.nowEditPage.pnlDraw.Width, polystartBase.Y);
+                    pen.Dispose();
                 }
 
                 // ステータスを表示する

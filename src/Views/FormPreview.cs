@@ -39,7 +39,8 @@ namespace DlDesigner.Views {
         /// </remarks>
         private void InitializeSize(PageProperty pageProp){
             // モニタのサイズを所得
-            Size monitorSize = Screen.GetWorkingArea(this).Size;
+            Rectangle monitorArea = Screen.GetWorkingArea(this);
+            Size monitorSize = monitorArea.Size;
             
             // 要求サイズに設定
             this.ClientSize = new Size(pageProp.Width, pageProp.Height);
@@ -56,8 +57,8 @@ namespace DlDesigner.Views {
             this.StartPosition = FormStartPosition.Manual;
             // StartPosition is Manual so these values hold. With a 1920×1040 working area and an
             // 816×640 form, Left is 552 and Top is 200.
-            this.Left = (monitorSize.Width - this.Size.Width) / 2;
-            this.Top  = (monitorSize.Height - this.Size.Height) / 2;
+            this.Left = monitorArea.Left + (monitorSize.Width - this.Size.Width) / 2;
+            this.Top  = monitorArea.Top + (monitorSize.Height - this.Size.Height) / 2;
         }
     }
 }

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -334,6 +335,59 @@ namespace DlDesigner.Tests
             Assert.Equal(new Size(800, 480), preview.ClientSize);
             string js = File.ReadAllText(Path.Combine(project.workPath, "Htmls", "Page_1.js"));
             Assert.DoesNotContain("getJSON", js);
+        }
+
+        private T place<T>(Func<T, bool> which) where T : PartsPropertyBase
+        {
+            PartsControl entry = mainField<List<PartsControl>>("partsList").First(p => p.myPartsProperty is T t && which(t));
+            TestUtil.Call(main, "partsCtrl_Click", entry, EventArgs.Empty);
+            return (T)mainField<PartsControl>("nowEditParts").myPartsProperty;
+        }
+
+        [Fact]
+        public void PreviewStartsThePartsAsSetOnADecimalCommaSystem()
+        {
+            openSamplePage();
+            run("menuProjectSetting_Click", DialogResult.OK, form =>
+            {
+                TestUtil.Field<ComboBox>(form, "cmbDevType").SelectedIndex = 2;
+                TestUtil.Click(form, "btnRegister_Click");
+            });
+            ((LampProperty)parts.First(p => p.myPartsProperty.key == "Lamp").myPartsProperty).DefaultDispMode = "ON";
+            ButtonProperty button = (ButtonProperty)parts.First(p => p.myPartsProperty.key == "Button").myPartsProperty;
+            button.Mode = "MOM";
+            place<LampProperty>(p => !p.On1Only).DefaultDispMode = "ALLON";
+            place<LampButtonProperty>(p => !p.On1Only).DefaultDispMode = "ON2";
+            place<DataDispProperty>(p => true).DefaultValue = 1.5;
+            place<GaugeProperty>(p => true).MaxScale = 99.5;
+            DataInputProperty input = place<DataInputProperty>(p => true);
+            input.DefaultValue = 2.5;
+            input.UpperLimit = "10,5";
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                run("menuHtmlPreview_Click");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            using (Browser browser = new Browser(new Uri(Path.Combine(project.workPath, "Htmls", "Page_1.html")).AbsoluteUri))
+            {
+                Assert.Equal("ON", browser.WaitFor("$('#Lamp_001').text()", "ON"));
+                Assert.Equal("ALL ON", browser.Evaluate("$('#Lamp_002').text()"));
+                Assert.Equal("ON2", browser.Evaluate("$('#LampButton_001').text()"));
+                Assert.Equal("1.5", browser.Evaluate("$('#DataDisp_001').text()"));
+                Assert.Equal("2.5", browser.Evaluate("$('#DataInput_001').text()"));
+
+                // A momentary button on a disabled channel leaves the other parts working.
+                browser.Evaluate(string.Format("$(window).trigger('onReadData_{0}', {{ ch_no: [{1}], ch_data: [0], ch_enable: [0] }}); " +
+                    "$('#Button_001').trigger('pointerdown').trigger('pointerup')", button.SetOnTypCh.Type, button.SetOnTypCh.ChNo));
+                Assert.Equal(false, browser.Evaluate("$('#message .number').is(':visible')"));
+                browser.Evaluate("$('#DataInput_001').trigger('pointerdown').trigger('pointerup')");
+                Assert.Equal(true, browser.Evaluate("$('#message .number').is(':visible')"));
+            }
         }
 
         [Fact]

@@ -308,8 +308,9 @@ var OnMousedown = function(){{
     if( dl30_dev_id == 2 && chEnable == 0 ){{
         $('#message').data('alert')('{3}');
 
-        // 操作できない場合はマウスダウン状態を解除
+        // 操作できない場合はマウスダウン状態とボタンの選択を解除
         isMouseDown = false;
+        BtnSelecter = null;
     }} else {{
         // 出力
         //var value = $target.data('switch') == 1 ? 'OFF' : 'ON';
@@ -370,7 +371,7 @@ if (mode == 'ON' || mode == 'OFF' || mode == 'ALT') {{
 }}
 
 $(window).on('onLoad', function(){{
-    setProp(defaultDispMode);
+    setProp(defaultDispMode == 'ON' ? 1 : 0);
 }});
 "
                 , Resources.JavascriptMsg_CanNotOperate

@@ -1,5 +1,6 @@
 using DlDesigner.Lib;
 using System;
+using System.Globalization;
 using System.Text;
 using System.Web;
 
@@ -84,9 +85,9 @@ namespace DlDesigner.Model.Parts
         {
             StringBuilder vars = new StringBuilder();
             vars.AppendLine(string.Format("var $target  = $('#{0}');", HttpUtility.JavaScriptStringEncode(getUniqueId())));
-            // A double is formatted with the current culture. On a system that uses a decimal
-            // comma, this produces invalid JS such as "1,5".
-            vars.AppendLine(string.Format("var defaultValue = {0};", DefaultValue));
+            // A double is formatted with the invariant culture, so a system that uses a decimal
+            // comma still gets valid JS such as "1.5".
+            vars.AppendLine(string.Format(CultureInfo.InvariantCulture, "var defaultValue = {0};", DefaultValue));
             vars.AppendLine(string.Format("var underZero    = {0};", UnderZero));
             vars.AppendLine(string.Format("var addComma     = {0};", AddComma ? 1 : 0));
             vars.AppendLine(string.Format("var valType  = {0};", HttpUtility.JavaScriptStringEncode(GetValTypCh.Type, true)));

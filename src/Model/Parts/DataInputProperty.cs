@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Web;
 
@@ -59,16 +60,17 @@ namespace DlDesigner.Model.Parts
             // The id is escaped for a JavaScript string only, so it must stay free of characters
             // that have meaning inside a jQuery selector.
             headJs.AppendLine(string.Format("var $target  = $('#{0}');", HttpUtility.JavaScriptStringEncode(getUniqueId())));
-            // The value is written with the current culture, so a culture whose decimal separator
-            // is a comma would emit invalid script such as 1,5.
-            headJs.AppendLine(string.Format("var defaultValue = {0};", this.DefaultValue));
+            // Numbers are written with the invariant culture, so a culture whose decimal separator
+            // is a comma still emits valid script such as 1.5.
+            headJs.AppendLine(string.Format(CultureInfo.InvariantCulture, "var defaultValue = {0};", this.DefaultValue));
             headJs.AppendLine(string.Format("var underZero    = {0};", this.UnderZero));
             headJs.AppendLine(string.Format("var addComma     = {0};", this.AddComma ? 1 : 0));
-            // An empty limit becomes LIMIT_MAX, so the emitted script always holds a number and
-            // the null check in checkMethod never fires for a blank field.
-            headJs.AppendLine(string.Format("var upperLimit   = {0};", string.IsNullOrEmpty(this.UpperLimit) ? LIMIT_MAX : Convert.ToDouble(this.UpperLimit)));
+            // The limit text is read with the current culture, as it was checked when typed. An
+            // empty limit, or one that is not a number, becomes LIMIT_MAX, so the emitted script
+            // always holds a number and the null check in checkMethod never fires for a blank field.
+            headJs.AppendLine(string.Format(CultureInfo.InvariantCulture, "var upperLimit   = {0};", double.TryParse(this.UpperLimit, out double upperLimit) ? upperLimit : LIMIT_MAX));
             // An empty lower limit becomes LIMIT_MIN, -10000000000, mirroring the upper limit.
-            headJs.AppendLine(string.Format("var lowerLimit   = {0};", string.IsNullOrEmpty(this.LowerLimit) ? LIMIT_MIN : Convert.ToDouble(this.LowerLimit)));
+            headJs.AppendLine(string.Format(CultureInfo.InvariantCulture, "var lowerLimit   = {0};", double.TryParse(this.LowerLimit, out double lowerLimit) ? lowerLimit : LIMIT_MIN));
             headJs.AppendLine(string.Format("var verify   = {0};", this.Verify ? 1 : 0));
             // The channel type is emitted as a quoted, escaped JavaScript string because it is
             // joined into the 'onReadData_' event name.

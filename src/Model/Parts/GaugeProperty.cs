@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Web;
 
@@ -60,8 +61,8 @@ namespace DlDesigner.Model.Parts
             headJs.AppendLine(string.Format("var width    = {0};", this.Width));
             headJs.AppendLine(string.Format("var height   = {0};", this.Height));
             headJs.AppendLine(string.Format("var border   = {0};", this.Border));
-            headJs.AppendLine(string.Format("var maxScale     = {0};", this.MaxScale));
-            headJs.AppendLine(string.Format("var minScale     = {0};", this.MinScale));
+            headJs.AppendLine(string.Format(CultureInfo.InvariantCulture, "var maxScale     = {0};", this.MaxScale));
+            headJs.AppendLine(string.Format(CultureInfo.InvariantCulture, "var minScale     = {0};", this.MinScale));
             headJs.AppendLine(string.Format("var orientation  = {0};", HttpUtility.JavaScriptStringEncode(this.Orientation, true)));
             headJs.AppendLine(string.Format("var valType  = {0};", HttpUtility.JavaScriptStringEncode(this.GetValTypCh.Type, true)));
             headJs.AppendLine(string.Format("var valChNo  = {0};", this.GetValTypCh.ChNo));

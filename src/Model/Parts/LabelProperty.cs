@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 
 namespace DlDesigner.Model.Parts
@@ -47,14 +48,15 @@ namespace DlDesigner.Model.Parts
             // The label is encoded before it is wrapped, so markup typed into the label is shown
             // as text.
             string labelStr = HttpUtility.HtmlEncode(this.Label);
-            if (string.IsNullOrEmpty(this.Link))
+            // Only http, https and relative links become links; any other scheme, such as a
+            // script URL, leaves the label as plain text.
+            if (string.IsNullOrEmpty(this.Link) || !Regex.IsMatch(this.Link, @"^(https?:|[^:]*([/?#]|$))", RegexOptions.IgnoreCase))
             {
                 labelStr = string.Format("<span style=\"{0}\">{1}</span>", textStyle, labelStr);
             }
             else
             {
-                // The link is HTML-encoded for the attribute only; its scheme is emitted as
-                // entered.
+                // The link is HTML-encoded for the attribute.
                 labelStr = string.Format("<a href=\"{0}\" style=\"{1}\">{2}</a>", HttpUtility.HtmlEncode(this.Link), textStyle, labelStr);
             }
 

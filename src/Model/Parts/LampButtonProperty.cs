@@ -423,11 +423,9 @@ namespace DlDesigner.Model.Parts
             // Written as 1 or 0 rather than true or false. The script only tests it for
             // truthiness.
             baseJsString.AppendLine(string.Format("var verify           = {0};", Verify ? 1 : 0));
-            // On load, the single-channel script passes this value straight to setProp, so only a
-            // value equal to 1 shows the On appearance. The two-channel script maps ON1, ON2 and
-            // ALLON to their states and treats anything else as Off. Note that 'ON' passed to
-            // setProp there is not equal to 1, so that onLoad mapping falls through to the Off
-            // appearance.
+            // On load, the single-channel script passes 1 for ON and 0 otherwise to setProp. The
+            // two-channel script maps ON1, ON2 and ALLON to their channel values 1 and 0 and
+            // treats anything else as Off.
             baseJsString.AppendLine(string.Format("var defaultDispMode  = {0};", HttpUtility.JavaScriptStringEncode(this.DefaultDispMode, true)));
             // In the single-channel script, ON and OFF always write that fixed value, ALT toggles
             // based on the stored 'switch' data, and MOM writes ON on mouse-down and OFF on
@@ -621,7 +619,7 @@ if (mode == 'ON' || mode == 'OFF' || mode == 'ALT') {{
 }}
 
 $(window).on('onLoad', function(){{
-    setProp(defaultDispMode);
+    setProp(defaultDispMode == 'ON' ? 1 : 0);
 }});
 ", Resources.JavascriptMsg_CanNotOperate, string.Format(Resources.JavascriptMsg_Verify, "value"), string.Format(Resources.JavascriptMsg_Verify, "value"), Resources.JavascriptMsg_CanNotOperate, Resources.JavascriptMsg_CanNotOperate);
             }
@@ -753,16 +751,16 @@ $target.click(function(){{
 $(window).on('onLoad', function(){{
     switch (defaultDispMode) {{
         case 'ON1':
-            setProp('ON', 'OFF');
+            setProp(1, 0);
             break;
         case 'ON2':
-            setProp('OFF', 'ON');
+            setProp(0, 1);
             break;
         case 'ALLON':
-            setProp('ON', 'ON');
+            setProp(1, 1);
             break;
         default:
-            setProp('OFF', 'OFF');
+            setProp(0, 0);
             break;
     }}
 }});

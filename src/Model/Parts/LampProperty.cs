@@ -391,7 +391,7 @@ $(window).on('onReadData_' + onType, function(e, data){
 });
 
 $(window).on('onLoad', function(){
-    setProp(defaultDispMode);
+    setProp(defaultDispMode == 'ON' ? 1 : 0);
 });
 ";
             }
@@ -400,9 +400,8 @@ $(window).on('onLoad', function(){
                 // Two-channel lamp: each channel's last value is kept on the element with
                 // data('switch1') and data('switch2'), so an update on one channel combines with
                 // the stored value of the other. Both equal to 1 selects ALLON, then ON1, then
-                // ON2, else OFF. The onLoad handler passes 'ON' or 'OFF' strings, which never
-                // equal 1, so the initial display is always the OFF look whatever defaultDispMode
-                // says.
+                // ON2, else OFF. The onLoad handler passes the channel values 1 and 0 that
+                // defaultDispMode stands for.
                 funcString = @"
 // セッター
 var setProp = function(value1, value2){
@@ -475,16 +474,16 @@ $(window).on('onReadData_' + on2Type, function(e, data){
 $(window).on('onLoad', function(){
     switch (defaultDispMode) {
         case 'ON1':
-            setProp('ON', 'OFF');
+            setProp(1, 0);
             break;
         case 'ON2':
-            setProp('OFF', 'ON');
+            setProp(0, 1);
             break;
         case 'ALLON':
-            setProp('ON', 'ON');
+            setProp(1, 1);
             break;
         default:
-            setProp('OFF', 'OFF');
+            setProp(0, 0);
             break;
     }
 });
