@@ -193,7 +193,7 @@ def serial(device, path):
     print('DL-30%s stand-in: tcp %d, http %d, serial %s' % (args.type, args.port, args.http_port, args.pty), flush=True)
     buf = b''
     reply = None
-    key, chunks, result = None, [], None
+    key, chunks, result, receiving = None, [], None, False
 
     def read_more():
         nonlocal buf
@@ -221,10 +221,12 @@ def serial(device, path):
                 reply = frame(RESULT, bytes([device.dev_type, 0, 0, 0, 0, 0]))
                 os.write(master, bytes([ACK]))
             elif command == SEND:
-                key, chunks, result = data.decode('ascii', 'replace'), [], None
+                key, chunks, result, receiving = data.decode('ascii', 'replace'), [], None, True
                 os.write(master, bytes([ACK]))
-            elif command == DATA:
+            elif command == DATA and receiving:
+                # Blocks are taken from SEND up to the one flagged last; any later one is refused.
                 chunks.append(data)
+                receiving = not last
                 os.write(master, bytes([ACK, EOT]) if last else bytes([ACK]))
             elif command == POLL:
                 if result is None:

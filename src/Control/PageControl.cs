@@ -175,6 +175,8 @@ namespace DlDesigner.Control
 			pnlDraw.Size = new System.Drawing.Size(prop.Width, prop.Height);
 			pnlDraw.BackColor = Color.FromArgb(prop.BgR, prop.BgG, prop.BgB);
 			pnlDraw.ForeColor = Util.getCC(pnlDraw.BackColor);
+			// The previous background image is disposed once it has been replaced.
+			Image oldImage = pnlDraw.BackgroundImage;
 			if (string.IsNullOrEmpty(prop.BgImagePath))
 			{
 				pnlDraw.BackgroundImage = null;
@@ -183,6 +185,7 @@ namespace DlDesigner.Control
 			{
 				pnlDraw.BackgroundImage = Util.readImage(Path.Combine(getPartsPath(), prop.BgImagePath));
 			}
+			oldImage?.Dispose();
 			if ("stretch".Equals(prop.BgRepeat))
 			{
 				pnlDraw.BackgroundImageLayout = ImageLayout.Stretch;
@@ -486,6 +489,12 @@ namespace DlDesigner.Control
 			// 削除後にプロパティパネルをクリア
 			selectParts.Invoke(null, EventArgs.Empty);
 
+			// 選択が解除されてから、削除した部品を破棄
+			foreach (PartsControl removePartsCtrl in partsCtrlList)
+			{
+				removePartsCtrl.Dispose();
+			}
+
 			// 削除も部品の書き換えに入る
 			beginTransaction();
 		}
@@ -612,6 +621,7 @@ namespace DlDesigner.Control
 			Pen drawPen = new Pen(Util.getCC(this.pnlDraw.BackColor));
 			drawPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 			guideRectangle.DrawRectangle(drawPen, stX, stY, width, height);
+			drawPen.Dispose();
 
 			PageProperty prop = myPageProperty;
 			pnlDraw.Size = new System.Drawing.Size(prop.Width, prop.Height);

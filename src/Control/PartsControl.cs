@@ -163,9 +163,10 @@ namespace DlDesigner.Control
             {
                 return Size.Empty;
             }
-            Image image = Util.readImage(filePath);
-
-            return image.Size;
+            using (Image image = Util.readImage(filePath))
+            {
+                return image.Size;
+            }
         }
 
         public event EventHandler selectParts;
@@ -355,6 +356,8 @@ namespace DlDesigner.Control
         {
 
             PartsPropertyBase prop = myPartsProperty;
+            // The image shown before this refresh is disposed once it has been replaced.
+            Image oldImage = BackgroundImage;
 
             Left = prop.Xpos;
             Top = prop.Ypos;
@@ -385,8 +388,8 @@ namespace DlDesigner.Control
                     g.Clear(Color.Transparent);
                     g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    // Straight lines handle every rotation in the point choice. The RotateFlip
-                    // below then also turns the bitmap for 90, 180 and 270.
+                    // Straight lines handle every rotation in the point choice, so the RotateFlip
+                    // below leaves their bitmap as drawn, as the page does.
                     if (prop.Id.Equals("Straight"))
                     {
                         Point p1, p2;
@@ -468,9 +471,9 @@ namespace DlDesigner.Control
 
 
 
-                    // Only right angles rotate the bitmap; other angles are drawn unrotated except
-                    // by the straight-line points above.
-                    switch (prop.Rotate)
+                    // Only right angles rotate the bitmap of shapes other than straight lines; other
+                    // angles are drawn unrotated.
+                    switch (prop.Id.Equals("Straight") ? 0 : prop.Rotate)
                     {
                         case 90:
                             canvas.RotateFlip(RotateFlipType.Rotate90FlipNone);
@@ -484,11 +487,13 @@ namespace DlDesigner.Control
                     }
                 }
 
-                // After a 90 or 270 rotation the canvas has width and height swapped, so the
-                // control takes the canvas size, not prop.Width and prop.Height.
+                // After a 90 or 270 rotation of a shape the canvas has width and height swapped,
+                // so the control takes the canvas size, not prop.Width and prop.Height.
                 Size = canvas.Size;
                 BackgroundImage = canvas;
                 BackgroundImageLayout = ImageLayout.Stretch;
+                bodyColor.Dispose();
+                borderColor.Dispose();
             }
             else {
                 BackColor = prop.BgTransparent ? Color.Transparent : Color.FromArgb(prop.BgR, prop.BgG, prop.BgB);
@@ -766,6 +771,11 @@ namespace DlDesigner.Control
             }
 
 
+
+            if (oldImage != BackgroundImage)
+            {
+                oldImage?.Dispose();
+            }
 
             // Null keeps the previous selection count; the highlight is always reapplied, because
             // the property redraw above overwrites BackColor and the border.

@@ -338,7 +338,8 @@ namespace DlDesigner.Control
                         }
                         catch
                         {
-                            // ここで失敗しても、ほとんど影響はないので、無視する。
+                            // 復帰できない場合は、バックアップを残す。
+                            backPath = null;
                         }
                     }
                     // 再度例外を投げる
@@ -346,8 +347,12 @@ namespace DlDesigner.Control
                 }
                 finally
                 {
-                    // This runs on success and on failure, so the backup never outlives this call.
-                    Util.DeleteDirectory(backPath);
+                    // This runs on success and on failure, so the backup outlives this call only
+                    // when it could not be restored.
+                    if (backPath != null)
+                    {
+                        Util.DeleteDirectory(backPath);
+                    }
                 }
             }
         }
@@ -484,9 +489,10 @@ namespace DlDesigner.Control
 
                                 offset += file.Length;
                                 // The total data plus the 16-byte header added later must not
-                                // exceed 4 MB. A file that pushes it over has already been written
-                                // before this throws.
-                                if (offset + 16L > 4194304L)
+                                // exceed 4 MB less the 128 KB of the dir file, the limit checked at
+                                // send. A file that pushes it over has already been written before
+                                // this throws.
+                                if (offset + 16L > 4194304L - 131072L)
                                 {
                                     throw new IOException(Properties.Resources.ExceptionMessage_MargedFileSizeOverMax);
                                 }

@@ -359,7 +359,7 @@ namespace DlDesigner.Control
                     txtValue.Text = newFile.Name;
                     changeString(this, new PropertyEventArgs<string>(newFile.FullName));
                     changedValue(this, EventArgs.Empty);
-                    preValue = txtValue.Text;
+                    preValue = newFile.FullName;
                 }
             };
             txtValue.ContextMenuStrip = new ContextMenuStrip();
@@ -563,7 +563,7 @@ namespace DlDesigner.Control
         {
             if (value != preValue)
             {
-                cmbValue.SelectedValue = preValue = value;
+                cmbValue.SelectedValue = preValue = value ?? string.Empty;
                 return true;
             }
             return false;

@@ -284,6 +284,14 @@ namespace DlDesigner.Tests
             Assert.Null(mainField<PartsControl>("nowEditParts"));
             run("menuAlignDelete_Click");
             Assert.Equal(2, parts.Count);
+
+            // A straight line turned to 90 degrees keeps the size it is given, as on the page.
+            PartsPropertyBase line = place<PartsPropertyBase>(p => p.Id == "Straight");
+            line.Rotate = 90;
+            line.Width = 3;
+            line.Height = 100;
+            mainField<PartsControl>("nowEditParts").refreshParts();
+            Assert.Equal(new Size(3, 100), mainField<PartsControl>("nowEditParts").Size);
         }
 
         [Fact]

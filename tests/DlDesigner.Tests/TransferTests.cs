@@ -4,6 +4,7 @@ using DlDesigner.Properties;
 using DlDesigner.Views;
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,10 +35,21 @@ namespace DlDesigner.Tests
             GlobalConstant.DEV_TYPE = devType;
             string htmls = Directory.CreateDirectory(Path.Combine(projectPath, "Htmls")).FullName;
             File.WriteAllText(Path.Combine(htmls, "Page_1.html"), "<html>hello</html>");
-            File.WriteAllBytes(Path.Combine(htmls, "big.bin"), new byte[3000]);
             ProjectControl project = new ProjectControl(new ProjectProperty2 { ProjectId = "P1", ProjectPath = projectPath, DevType = devType });
             project.initializeRomFile();
-            project.createRomFile();
+            // big.bin takes another seed until the compressed download file fills whole
+            // 1024-byte blocks.
+            using (FormConnection connection = new FormConnection())
+            {
+                int seed = 0;
+                do
+                {
+                    byte[] big = new byte[1730];
+                    new Random(seed++).NextBytes(big);
+                    File.WriteAllBytes(Path.Combine(htmls, "big.bin"), big.Select(b => (byte)(b % 16)).ToArray());
+                    project.createRomFile();
+                } while (connection.createZlibBytes(Path.Combine(project.workPath, "RomFiles", "user_romfile.dat")).Length % 1024 != 0);
+            }
             project.saveRomFile();
             return project;
         }

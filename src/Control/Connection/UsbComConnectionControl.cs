@@ -335,7 +335,8 @@ namespace DlDesigner.Control.Connection
 			this.sendCommand(GlobalConstant.PROJECT_SEND, Util.getBytes(key), 0, false);
 			
 			// Checks data sending
-			for (int blockNo = 1; (blockNo - 1) * 1024 <= data.Length; blockNo++)
+			// Empty data still goes as one empty block flagged last.
+			for (int blockNo = 1; blockNo == 1 || (blockNo - 1) * 1024 < data.Length; blockNo++)
 			{
 				int offset = (blockNo - 1) * 1024;
 
