@@ -63,6 +63,12 @@ namespace DlDesigner.Tests
             {
                 Assert.Equal("/tmp/ttyDL30", TestUtil.Field<TextBox>(con, "txtDest").Text);
             }
+            // With no port chosen the destination stays empty.
+            GlobalConstant.SELECTED_USB_COM = "";
+            using (FormConnection con = new FormConnection())
+            {
+                Assert.Equal("", TestUtil.Field<TextBox>(con, "txtDest").Text);
+            }
         }
 
         [Fact]

@@ -275,8 +275,10 @@ namespace DlDesigner.Tests
             Assert.Empty(edit(row(partsRows, Resources.PartsProp_OffText), "STOP"));
             Assert.Equal("STOP", ((LampProperty)lamp.myPartsProperty).OffLabel);
 
+            PropertyContainer lampRow = partsRows[0];
             TestUtil.Call(page, "newPartsCtrl_copyParts", lamp, EventArgs.Empty);
             PartsControl copy = mainField<PartsControl>("nowEditParts");
+            Assert.True(lampRow.IsDisposed);
             Assert.Equal(new Point(65, 135), copy.Location);
             Assert.Equal("STOP", ((LampProperty)copy.myPartsProperty).OffLabel);
 
