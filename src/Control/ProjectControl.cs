@@ -477,7 +477,7 @@ namespace DlDesigner.Control
                                 bwDir.Write(heaDir.Dummy[2]);
 
                                 // datファイルの作成
-                                using (FileStream fsFile = new FileStream(Path.Combine(new string[] { file.FullName }), FileMode.Open, FileAccess.Read))
+                                using (FileStream fsFile = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
                                 {
                                     int flen = (int)fsFile.Length;
                                     byte[] values = new byte[flen];
@@ -509,7 +509,7 @@ namespace DlDesigner.Control
                     // The directory ends with an all-zero 64-byte entry, written after every file
                     // entry.
                     head = new ROMFILE_HEADER();
-                    head.Filename = Util.getBytes(string.Empty.PadRight(32, (char)'\0'));
+                    head.Filename = Util.getBytes(string.Empty.PadRight(32, '\0'));
                     head.Dummy = new uint[3];
 
                     //ヘッダー部の書き込み

@@ -467,9 +467,9 @@ namespace DlDesigner.Views {
         }
 
         private ApplicationException connectException(SocketException ex) {
-            // SocketError.Success (0) adds no detail. Any other code appends its enum name, such
-            // as ConnectionRefused.
-            return connectException((int)ex.SocketErrorCode == 0 ? null : ex.SocketErrorCode.ToString());
+            // SocketError.Success adds no detail. Any other code appends its enum name, such as
+            // ConnectionRefused.
+            return connectException(ex.SocketErrorCode == SocketError.Success ? null : ex.SocketErrorCode.ToString());
         }
 
         /// <summary>

@@ -1139,7 +1139,7 @@ namespace DlDesigner.Views
                 {
                     // 線分（デルタ）プロパティ
                     PropertyContainer propDeltaType = this.createPartsPropContainer(Resources.PartsProp_Type);
-                    propDeltaType.setSelectProp(GlobalConstant.DELTA_ANGLE_LIST, Convert.ToString(partsProp.Id));
+                    propDeltaType.setSelectProp(GlobalConstant.DELTA_ANGLE_LIST, partsProp.Id);
                     propDeltaType.changeString += new PropertyEventHandler<string>(delegate(object sender, PropertyEventArgs<string> e)
                     {
                         partsProp.Id = e.value;
@@ -2556,7 +2556,7 @@ namespace DlDesigner.Views
                     propInitValue.setDoubleProp(dataDispProp.DefaultValue, false);
                     propInitValue.changeDouble += new PropertyEventHandler<double>(delegate(object sender, PropertyEventArgs<double> e)
                     {
-                        dataDispProp.DefaultValue = Convert.ToDouble(e.value);
+                        dataDispProp.DefaultValue = e.value;
                     });
                     listCtrl.Add(propInitValue);
 
@@ -2632,7 +2632,7 @@ namespace DlDesigner.Views
                     propInitValue.setDoubleProp(dataInputProp.DefaultValue, false);
                     propInitValue.changeDouble += new PropertyEventHandler<double>(delegate(object sender, PropertyEventArgs<double> e)
                     {
-                        dataInputProp.DefaultValue = Convert.ToDouble(e.value);
+                        dataInputProp.DefaultValue = e.value;
                     });
                     listCtrl.Add(propInitValue);
 

@@ -67,9 +67,9 @@ namespace DlDesigner.Control.Connection
         {
             int ret;
 
-            ret = ClientOpen(host, port, (int)1, ref err_id);
+            ret = ClientOpen(host, port, 1, ref err_id);
 
-            if (ret != (int)1)
+            if (ret != 1)
             {
                 return false;
             }
@@ -95,9 +95,9 @@ namespace DlDesigner.Control.Connection
                 return false;
             }
 
-            ret = Connect(lin, pwd, ref dev_id, ver, ref status, (int)1, ref err_id, dl30_type);
+            ret = Connect(lin, pwd, ref dev_id, ver, ref status, 1, ref err_id, dl30_type);
 
-            if (ret != (int)1)
+            if (ret != 1)
             {
                 return false;
             }
@@ -108,9 +108,9 @@ namespace DlDesigner.Control.Connection
         {
             int ret;
 
-            ret = Login(lin, pwd, (int)1, ref err_id);
+            ret = Login(lin, pwd, 1, ref err_id);
 
-            if (ret != (int)1)
+            if (ret != 1)
             {
                 return false;
             }
@@ -121,8 +121,8 @@ namespace DlDesigner.Control.Connection
         {
             int ret;
 
-            ret = Put(ref err_id, ref error_code, filename, buf, size, error_message, (int)1);
-            if (ret != (int)1)
+            ret = Put(ref err_id, ref error_code, filename, buf, size, error_message, 1);
+            if (ret != 1)
             {
                 return false;
             }

@@ -20,7 +20,7 @@ namespace DlDesigner.Control.Connection
 		/// <summary>
 		/// Start of text.
 		/// </summary>
-		private const byte B_STX = (byte)0x02;
+		private const byte B_STX = 0x02;
 
 		#endregion
 
@@ -194,7 +194,7 @@ namespace DlDesigner.Control.Connection
 				throw new ApplicationException(Resources.ExceptionMessage_FailedGetStatus);
 			}
 			
-			if ((byte)statusData != DL30.TYPE_N)
+			if (statusData != DL30.TYPE_N)
 			{
 				if (GlobalConstant.DEV_TYPE == PRJ_DEV_TYPE.PRJ_DEV_TYPE_G)
 				{

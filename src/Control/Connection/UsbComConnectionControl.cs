@@ -22,37 +22,37 @@ namespace DlDesigner.Control.Connection
 		/// <summary>
 		/// Start of text.
 		/// </summary>
-		private const byte B_STX = (byte)0x02;
+		private const byte B_STX = 0x02;
 
 		/// <summary>
 		/// End of text.
 		/// </summary>
-		private const byte B_ETX = (byte)0x03;
+		private const byte B_ETX = 0x03;
 
 		/// <summary>
 		/// End of transmission.
 		/// </summary>
-		private const byte B_EOT = (byte)0x04;
+		private const byte B_EOT = 0x04;
 
 		/// <summary>
 		/// Enquiry.
 		/// </summary>
-		private const byte B_ENQ = (byte)0x05;
+		private const byte B_ENQ = 0x05;
 
 		/// <summary>
 		/// Acknowledgement.
 		/// </summary>
-		private const byte B_ACK = (byte)0x06;
+		private const byte B_ACK = 0x06;
 
 		/// <summary>
 		/// Negative acknowledgement.
 		/// </summary>
-		private const byte B_NAK = (byte)0x15;
+		private const byte B_NAK = 0x15;
 
 		/// <summary>
 		/// End of transmission block.
 		/// </summary>
-		private const byte B_ETB = (byte)0x17;
+		private const byte B_ETB = 0x17;
 
 		#endregion
 
