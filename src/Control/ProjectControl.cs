@@ -429,7 +429,7 @@ namespace DlDesigner.Control
                                 {
                                     throw new IOException(String.Format(Properties.Resources.ExceptionMessage_ContainsHalfWidthCharsOverMax, 24) + Environment.NewLine + file.Name);
                                 }
-                                if (file.Length > 1048576L)
+                                if (file.Length > getSizeMaxFile())
                                 {
                                     throw new IOException(String.Format(Properties.Resources.ExceptionMessage_FileSizeOver, 1L) + Environment.NewLine + file.Name);
                                 }

@@ -180,15 +180,15 @@ namespace DlDesigner.Views {
                             int err_id = 0;
                             using (NetworkCipherConnectionControl connCtrl = new NetworkCipherConnectionControl()) {
                                 if (!LogonDL30Ver2_0(connCtrl, ref err_id)) {
-                                    // err_id 10 is handled as a credential rejection: the user is
+                                    // A password error is handled as a credential rejection: the user is
                                     // asked to log in and one retry is made. Any other code is a
                                     // plain connection error.
-                                    if (err_id == 10) {
+                                    if (err_id == (int)NetworkCipherConnectionControl.DL30XferErrEnum.IDS_PASSWORD_ERR) {
                                         FormLogin dlg = new FormLogin();
                                         if (dlg.ShowDialog() != DialogResult.OK) {
                                             return;
                                         } else if (!LogonDL30Ver2_0(connCtrl, ref err_id)) {
-                                            if (err_id == 10) {
+                                            if (err_id == (int)NetworkCipherConnectionControl.DL30XferErrEnum.IDS_PASSWORD_ERR) {
                                                 throw new ApplicationException(Resources.ExceptionMessage_PasswordError);
                                             } else {
                                                 throw new ApplicationException(Resources.ExceptionMessage_ConnectError);
@@ -474,7 +474,7 @@ namespace DlDesigner.Views {
 
         /// <summary>
         /// Probes the device with a version-2 handshake using the stored credentials. Success means
-        /// protocol 2. A failed handshake means protocol 1, unless err_id is 13 or the project
+        /// protocol 2. A failed handshake means protocol 1, unless err_id is IDS_NO_SUPPORT or the project
         /// targets PRJ_DEV_TYPE_G; both of those are reported as a project format mismatch. In USB
         /// mode, or when the socket cannot be opened, the result is PROTOCOL_TYPE_NONE, which
         /// callers report as a generic failure.
@@ -500,7 +500,7 @@ namespace DlDesigner.Views {
                         return PROTOCOL_TYPE.PROTOCOL_TYPE_2;
                     } else {
                         connCtrl.close();
-                        if (err_id == 13) {
+                        if (err_id == (int)NetworkCipherConnectionControl.DL30XferErrEnum.IDS_NO_SUPPORT) {
                             throw new ApplicationException(Resources.ExceptionMessage_NoMatchProjectFormat);
                         } else if (GlobalConstant.DEV_TYPE == PRJ_DEV_TYPE.PRJ_DEV_TYPE_G) {
                             // パスワード認証の時にDL3000とDL2000は区別されないので、GXで接続失敗なら、プロジェクトの種類が該当しないはず。

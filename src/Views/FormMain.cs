@@ -2714,17 +2714,17 @@ namespace DlDesigner.Views
                                 double number = Convert.ToDouble(text);
                                 // The accepted range is -1e10 to 1e10 inclusive: 1e10 passes,
                                 // 1.5e10 is refused.
-                                if (!e.Cancel && number < -1e+10)
+                                if (!e.Cancel && number < DataInputProperty.LIMIT_MIN)
                                 {
                                     Util.ShowError(string.Format(Resources.ErrorMessage_InputUpperValueLimitMin,
-                                        -1e+10));
+                                        DataInputProperty.LIMIT_MIN));
                                     e.Cancel = true;
                                 }
 
-                                if (!e.Cancel && 1e+10 < number)
+                                if (!e.Cancel && DataInputProperty.LIMIT_MAX < number)
                                 {
                                     Util.ShowError(string.Format(Resources.ErrorMessage_InputUpperValueLimitMax,
-                                        1e+10));
+                                        DataInputProperty.LIMIT_MAX));
                                     e.Cancel = true;
                                 }
                             }
@@ -2749,16 +2749,16 @@ namespace DlDesigner.Views
                             {
                                 double number = Convert.ToDouble(text);
                                 // The lower limit has the same range as the upper limit.
-                                if (!e.Cancel && number < -1e+10)
+                                if (!e.Cancel && number < DataInputProperty.LIMIT_MIN)
                                 {
                                     Util.ShowError(string.Format(Resources.ErrorMessage_InputLowerValueLimitMin,
-                                        -1e+10));
+                                        DataInputProperty.LIMIT_MIN));
                                     e.Cancel = true;
                                 }
-                                if (!e.Cancel && 1e+10 < number)
+                                if (!e.Cancel && DataInputProperty.LIMIT_MAX < number)
                                 {
                                     Util.ShowError(string.Format(Resources.ErrorMessage_InputLowerValueLimitMax,
-                                        1e+10));
+                                        DataInputProperty.LIMIT_MAX));
                                     e.Cancel = true;
                                 }
                             }
