@@ -209,8 +209,8 @@ namespace DlDesigner.Control
             };
             ContextMenuStrip.Items.Add(back);
 
-            ToolStripMenuItem front2 = new ToolStripMenuItem(Resources.Menu_Parts_Front);
-            front2.Click += (sender, e) =>
+            ToolStripMenuItem forward = new ToolStripMenuItem(Resources.Menu_Parts_Front);
+            forward.Click += (sender, e) =>
             {
                 int index = Parent.Controls.IndexOf(this);
                 if (index > 0)
@@ -234,33 +234,33 @@ namespace DlDesigner.Control
                     changeParts(this, EventArgs.Empty);
                 }
             };
-            ContextMenuStrip.Items.Add(front2);
+            ContextMenuStrip.Items.Add(forward);
 
-            ToolStripMenuItem back2 = new ToolStripMenuItem(Resources.Menu_Parts_Back);
-            back2.Click += (sender, e) =>
+            ToolStripMenuItem backward = new ToolStripMenuItem(Resources.Menu_Parts_Back);
+            backward.Click += (sender, e) =>
             {
                 int index = Parent.Controls.IndexOf(this);
                 if (index < Parent.Controls.Count - 1)
                 {
-                    List<PartsControl> inFrontList = new List<PartsControl>();
+                    List<PartsControl> backList = new List<PartsControl>();
                     // Re-adding this control, then everything from two places behind it onward,
                     // moves this control one step back. The control directly behind it is not
                     // moved, so it ends up in front of this one.
-                    inFrontList.Add(this);
+                    backList.Add(this);
                     // Starting at index + 2 skips the control this one is swapping with. If this
                     // control is already second from the back, only this control is moved to the
                     // end.
                     for (int i = index + 2; i < Parent.Controls.Count; i++)
                     {
-                        inFrontList.Add((PartsControl)Parent.Controls[i]);
+                        backList.Add((PartsControl)Parent.Controls[i]);
                     }
-                    Parent.Controls.AddRange(inFrontList.ToArray());
+                    Parent.Controls.AddRange(backList.ToArray());
 
                     resetLayerNo();
                     changeParts(this, EventArgs.Empty);
                 }
             };
-            ContextMenuStrip.Items.Add(back2);
+            ContextMenuStrip.Items.Add(backward);
 
             ToolStripMenuItem copy = new ToolStripMenuItem(Resources.Menu_Parts_Copy);
             copy.Click += (sender, e) =>
@@ -525,142 +525,142 @@ namespace DlDesigner.Control
                 string bgRepeat = null;
                 if (prop is LabelProperty)
                 {
-                    LabelProperty calc = (LabelProperty)prop;
+                    LabelProperty labelProp = (LabelProperty)prop;
                     // An empty label falls back to the part name so the block is never blank.
-                    Text = String.IsNullOrEmpty(calc.Label) ? calc.Name : calc.Label;
-                    textAlign = calc.TextAlign;
+                    Text = String.IsNullOrEmpty(labelProp.Label) ? labelProp.Name : labelProp.Label;
+                    textAlign = labelProp.TextAlign;
                     // Every font size is scaled by 0.75 after getFontSize, so a size of 16 becomes
                     // 12.
-                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.LabelSize) * 0.75f,
-                        (String.IsNullOrEmpty(calc.Link)) ? FontStyle.Regular : FontStyle.Underline);
-                    ForeColor = Color.FromArgb(calc.LabelR, calc.LabelG, calc.LabelB);
+                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(labelProp.LabelSize) * 0.75f,
+                        (String.IsNullOrEmpty(labelProp.Link)) ? FontStyle.Regular : FontStyle.Underline);
+                    ForeColor = Color.FromArgb(labelProp.LabelR, labelProp.LabelG, labelProp.LabelB);
 
-                    bgImage = calc.BgImagePath;
-                    bgRepeat = calc.BgRepeat;
+                    bgImage = labelProp.BgImagePath;
+                    bgRepeat = labelProp.BgRepeat;
                 }
                 if (prop is ButtonProperty)
                 {
-                    ButtonProperty calc = (ButtonProperty)prop;
+                    ButtonProperty buttonProp = (ButtonProperty)prop;
 
-                    switch (calc.DefaultDispMode)
+                    switch (buttonProp.DefaultDispMode)
                     {
                         case "ON":
-                            Text = (!String.IsNullOrEmpty(calc.OnLabel)) ? calc.OnLabel : calc.Name;
-                            textAlign = calc.OnTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.OnLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.OnLabelR, calc.OnLabelG, calc.OnLabelB);
-                            bgImage = calc.OnImagePath;
-                            bgRepeat = calc.OnImageRepeat;
+                            Text = (!String.IsNullOrEmpty(buttonProp.OnLabel)) ? buttonProp.OnLabel : buttonProp.Name;
+                            textAlign = buttonProp.OnTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(buttonProp.OnLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(buttonProp.OnLabelR, buttonProp.OnLabelG, buttonProp.OnLabelB);
+                            bgImage = buttonProp.OnImagePath;
+                            bgRepeat = buttonProp.OnImageRepeat;
                             break;
                         case "OFF":
                         default:
-                            Text = (!String.IsNullOrEmpty(calc.OffLabel)) ? calc.OffLabel : calc.Name;
-                            textAlign = calc.OffTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.OffLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.OffLabelR, calc.OffLabelG, calc.OffLabelB);
-                            bgImage = calc.OffImagePath;
-                            bgRepeat = calc.OffImageRepeat;
+                            Text = (!String.IsNullOrEmpty(buttonProp.OffLabel)) ? buttonProp.OffLabel : buttonProp.Name;
+                            textAlign = buttonProp.OffTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(buttonProp.OffLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(buttonProp.OffLabelR, buttonProp.OffLabelG, buttonProp.OffLabelB);
+                            bgImage = buttonProp.OffImagePath;
+                            bgRepeat = buttonProp.OffImageRepeat;
                             break;
                     }
                 }
                 if (prop is LampProperty)
                 {
-                    LampProperty calc = (LampProperty)prop;
+                    LampProperty lampProp = (LampProperty)prop;
 
-                    switch (calc.DefaultDispMode)
+                    switch (lampProp.DefaultDispMode)
                     {
                         case "ON":
                         case "ON1":
-                            Text = (!String.IsNullOrEmpty(calc.On1Label)) ? calc.On1Label : calc.Name;
-                            textAlign = calc.On1TextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.On1LabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.On1LabelR, calc.On1LabelG, calc.On1LabelB);
-                            bgImage = calc.On1ImagePath;
-                            bgRepeat = calc.On1ImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampProp.On1Label)) ? lampProp.On1Label : lampProp.Name;
+                            textAlign = lampProp.On1TextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampProp.On1LabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampProp.On1LabelR, lampProp.On1LabelG, lampProp.On1LabelB);
+                            bgImage = lampProp.On1ImagePath;
+                            bgRepeat = lampProp.On1ImageRepeat;
                             break;
                         case "ON2":
-                            Text = (!String.IsNullOrEmpty(calc.On2Label)) ? calc.On2Label : calc.Name;
-                            textAlign = calc.On2TextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.On2LabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.On2LabelR, calc.On2LabelG, calc.On2LabelB);
-                            bgImage = calc.On2ImagePath;
-                            bgRepeat = calc.On2ImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampProp.On2Label)) ? lampProp.On2Label : lampProp.Name;
+                            textAlign = lampProp.On2TextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampProp.On2LabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampProp.On2LabelR, lampProp.On2LabelG, lampProp.On2LabelB);
+                            bgImage = lampProp.On2ImagePath;
+                            bgRepeat = lampProp.On2ImageRepeat;
                             break;
                         case "ALLON":
-                            Text = (!String.IsNullOrEmpty(calc.AllOnLabel)) ? calc.AllOnLabel : calc.Name;
-                            textAlign = calc.AllOnTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.AllOnLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.AllOnLabelR, calc.AllOnLabelG, calc.AllOnLabelB);
-                            bgImage = calc.AllOnImagePath;
-                            bgRepeat = calc.AllOnImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampProp.AllOnLabel)) ? lampProp.AllOnLabel : lampProp.Name;
+                            textAlign = lampProp.AllOnTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampProp.AllOnLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampProp.AllOnLabelR, lampProp.AllOnLabelG, lampProp.AllOnLabelB);
+                            bgImage = lampProp.AllOnImagePath;
+                            bgRepeat = lampProp.AllOnImageRepeat;
                             break;
                         case "OFF":
                         default:
-                            Text = (!String.IsNullOrEmpty(calc.OffLabel)) ? calc.OffLabel : calc.Name;
-                            textAlign = calc.OffTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.OffLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.OffLabelR, calc.OffLabelG, calc.OffLabelB);
-                            bgImage = calc.OffImagePath;
-                            bgRepeat = calc.OffImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampProp.OffLabel)) ? lampProp.OffLabel : lampProp.Name;
+                            textAlign = lampProp.OffTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampProp.OffLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampProp.OffLabelR, lampProp.OffLabelG, lampProp.OffLabelB);
+                            bgImage = lampProp.OffImagePath;
+                            bgRepeat = lampProp.OffImageRepeat;
                             break;
                     }
                 }
                 if (prop is LampButtonProperty)
                 {
-                    LampButtonProperty calc = (LampButtonProperty)prop;
+                    LampButtonProperty lampButtonProp = (LampButtonProperty)prop;
 
-                    switch (calc.DefaultDispMode)
+                    switch (lampButtonProp.DefaultDispMode)
                     {
                         case "ON":
                         case "ON1":
-                            Text = (!String.IsNullOrEmpty(calc.On1Label)) ? calc.On1Label : calc.Name;
-                            textAlign = calc.On1TextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.On1LabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.On1LabelR, calc.On1LabelG, calc.On1LabelB);
-                            bgImage = calc.On1ImagePath;
-                            bgRepeat = calc.On1ImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampButtonProp.On1Label)) ? lampButtonProp.On1Label : lampButtonProp.Name;
+                            textAlign = lampButtonProp.On1TextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampButtonProp.On1LabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampButtonProp.On1LabelR, lampButtonProp.On1LabelG, lampButtonProp.On1LabelB);
+                            bgImage = lampButtonProp.On1ImagePath;
+                            bgRepeat = lampButtonProp.On1ImageRepeat;
                             break;
                         case "ON2":
-                            Text = (!String.IsNullOrEmpty(calc.On2Label)) ? calc.On2Label : calc.Name;
-                            textAlign = calc.On2TextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.On2LabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.On2LabelR, calc.On2LabelG, calc.On2LabelB);
-                            bgImage = calc.On2ImagePath;
-                            bgRepeat = calc.On2ImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampButtonProp.On2Label)) ? lampButtonProp.On2Label : lampButtonProp.Name;
+                            textAlign = lampButtonProp.On2TextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampButtonProp.On2LabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampButtonProp.On2LabelR, lampButtonProp.On2LabelG, lampButtonProp.On2LabelB);
+                            bgImage = lampButtonProp.On2ImagePath;
+                            bgRepeat = lampButtonProp.On2ImageRepeat;
                             break;
                         case "ALLON":
-                            Text = (!String.IsNullOrEmpty(calc.AllOnLabel)) ? calc.AllOnLabel : calc.Name;
-                            textAlign = calc.AllOnTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.AllOnLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.AllOnLabelR, calc.AllOnLabelG, calc.AllOnLabelB);
-                            bgImage = calc.AllOnImagePath;
-                            bgRepeat = calc.AllOnImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampButtonProp.AllOnLabel)) ? lampButtonProp.AllOnLabel : lampButtonProp.Name;
+                            textAlign = lampButtonProp.AllOnTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampButtonProp.AllOnLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampButtonProp.AllOnLabelR, lampButtonProp.AllOnLabelG, lampButtonProp.AllOnLabelB);
+                            bgImage = lampButtonProp.AllOnImagePath;
+                            bgRepeat = lampButtonProp.AllOnImageRepeat;
                             break;
                         case "OFF":
                         default:
-                            Text = (!String.IsNullOrEmpty(calc.OffLabel)) ? calc.OffLabel : calc.Name;
-                            textAlign = calc.OffTextAlign;
-                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.OffLabelSize) * 0.75f);
-                            ForeColor = Color.FromArgb(calc.OffLabelR, calc.OffLabelG, calc.OffLabelB);
-                            bgImage = calc.OffImagePath;
-                            bgRepeat = calc.OffImageRepeat;
+                            Text = (!String.IsNullOrEmpty(lampButtonProp.OffLabel)) ? lampButtonProp.OffLabel : lampButtonProp.Name;
+                            textAlign = lampButtonProp.OffTextAlign;
+                            Font = new Font(Font.Name, PartsPropertyBase.getFontSize(lampButtonProp.OffLabelSize) * 0.75f);
+                            ForeColor = Color.FromArgb(lampButtonProp.OffLabelR, lampButtonProp.OffLabelG, lampButtonProp.OffLabelB);
+                            bgImage = lampButtonProp.OffImagePath;
+                            bgRepeat = lampButtonProp.OffImageRepeat;
                             break;
                     }
                 }
                 if (prop is DataDispProperty)
                 {
-                    DataDispProperty calc = (DataDispProperty)prop;
+                    DataDispProperty dataDispProp = (DataDispProperty)prop;
                     // "#,0" adds group separators; each decimal place adds a '0' to the pattern,
                     // so UnderZero 2 with commas gives "#,0.00".
-                    string format = (calc.AddComma) ? "#,0" : "#0";
-                    if (calc.UnderZero > 0)
+                    string format = (dataDispProp.AddComma) ? "#,0" : "#0";
+                    if (dataDispProp.UnderZero > 0)
                     {
-                        format += "." + new string('0', calc.UnderZero);
+                        format += "." + new string('0', dataDispProp.UnderZero);
                     }
-                    double num = calc.DefaultValue;
+                    double num = dataDispProp.DefaultValue;
                     // UnderZero is the number of decimal places shown, and it also sets the
                     // rounding step below.
-                    num *= Math.Pow(10, calc.UnderZero);
+                    num *= Math.Pow(10, dataDispProp.UnderZero);
                     // Rounds at one digit below the last shown decimal, then truncates toward
                     // zero. With DefaultValue 1.2349 and UnderZero 2: 123.49 becomes 1234.9,
                     // rounds to 1235, giving 123.5, which Floor takes to 123 and so shows "1.23".
@@ -668,58 +668,58 @@ namespace DlDesigner.Control
                     // -123 and so shows "-1.23".
                     num = Math.Round(num * 10) / 10;
                     num = (num > 0) ? Math.Floor(num) : Math.Ceiling(num);
-                    num /= Math.Pow(10, calc.UnderZero);
+                    num /= Math.Pow(10, dataDispProp.UnderZero);
                     Text = num.ToString(format);
 
 
-                    textAlign = calc.ValueAlign;
-                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.ValueSize) * 0.75f);
-                    ForeColor = Color.FromArgb(calc.ValueR, calc.ValueG, calc.ValueB);
+                    textAlign = dataDispProp.ValueAlign;
+                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(dataDispProp.ValueSize) * 0.75f);
+                    ForeColor = Color.FromArgb(dataDispProp.ValueR, dataDispProp.ValueG, dataDispProp.ValueB);
                 }
                 if (prop is DataInputProperty)
                 {
-                    DataInputProperty calc = (DataInputProperty)prop;
-                    string format = (calc.AddComma) ? "#,0" : "#0";
-                    if (calc.UnderZero > 0)
+                    DataInputProperty dataInputProp = (DataInputProperty)prop;
+                    string format = (dataInputProp.AddComma) ? "#,0" : "#0";
+                    if (dataInputProp.UnderZero > 0)
                     {
-                        format += "." + new string('0', calc.UnderZero);
+                        format += "." + new string('0', dataInputProp.UnderZero);
                     }
-                    double num = calc.DefaultValue;
-                    num *= Math.Pow(10, calc.UnderZero);
+                    double num = dataInputProp.DefaultValue;
+                    num *= Math.Pow(10, dataInputProp.UnderZero);
                     // Same rounding as the value display: round at one extra digit, then truncate
                     // toward zero at UnderZero decimals.
                     num = Math.Round(num * 10) / 10;
                     num = (num > 0) ? Math.Floor(num) : Math.Ceiling(num);
-                    num /= Math.Pow(10, calc.UnderZero);
+                    num /= Math.Pow(10, dataInputProp.UnderZero);
                     Text = num.ToString(format);
 
 
-                    textAlign = calc.ValueAlign;
-                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.ValueSize) * 0.75f);
-                    ForeColor = Color.FromArgb(calc.ValueR, calc.ValueG, calc.ValueB);
+                    textAlign = dataInputProp.ValueAlign;
+                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(dataInputProp.ValueSize) * 0.75f);
+                    ForeColor = Color.FromArgb(dataInputProp.ValueR, dataInputProp.ValueG, dataInputProp.ValueB);
                 }
                 if (prop is HeaderDispProperty)
                 {
-                    HeaderDispProperty calc = (HeaderDispProperty)prop;
-                    Text = calc.Name + " (" + calc.HeaderKey + ")";
+                    HeaderDispProperty headerDispProp = (HeaderDispProperty)prop;
+                    Text = headerDispProp.Name + " (" + headerDispProp.HeaderKey + ")";
 
-                    textAlign = calc.ValueAlign;
-                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.ValueSize) * 0.75f);
-                    ForeColor = Color.FromArgb(calc.ValueR, calc.ValueG, calc.ValueB);
+                    textAlign = headerDispProp.ValueAlign;
+                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(headerDispProp.ValueSize) * 0.75f);
+                    ForeColor = Color.FromArgb(headerDispProp.ValueR, headerDispProp.ValueG, headerDispProp.ValueB);
                 }
                 if (prop is RegionDispProperty)
                 {
-                    RegionDispProperty calc = (RegionDispProperty)prop;
-                    Text = calc.Name;
+                    RegionDispProperty regionDispProp = (RegionDispProperty)prop;
+                    Text = regionDispProp.Name;
 
-                    textAlign = calc.ValueAlign;
-                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(calc.ValueSize) * 0.75f);
-                    ForeColor = Color.FromArgb(calc.ValueR, calc.ValueG, calc.ValueB);
+                    textAlign = regionDispProp.ValueAlign;
+                    Font = new Font(Font.Name, PartsPropertyBase.getFontSize(regionDispProp.ValueSize) * 0.75f);
+                    ForeColor = Color.FromArgb(regionDispProp.ValueR, regionDispProp.ValueG, regionDispProp.ValueB);
                 }
                 if (prop is GaugeProperty)
                 {
-                    GaugeProperty calc = (GaugeProperty)prop;
-                    Text = calc.Name;
+                    GaugeProperty gaugeProp = (GaugeProperty)prop;
+                    Text = gaugeProp.Name;
                 }
 
                 // Anything other than right or left, including null, is centred.

@@ -438,9 +438,8 @@ namespace DlDesigner.Control
                                 ROMFILE_HEADER heaDir;
                                 heaDir = new ROMFILE_HEADER();
 
-                                // The stored time is the UTC last-write time, whatever the
-                                // variable name says.
-                                DateTime modifiedJstTime = file.LastWriteTimeUtc;
+                                // The stored time is the UTC last-write time.
+                                DateTime modifiedUtcTime = file.LastWriteTimeUtc;
                                 // The name is stored as "/name" padded with NUL to 32 characters.
                                 // For example, "index.htm" becomes "/index.htm" plus 22 NULs.
                                 // Every entry in the dir file depends on this field being exactly
@@ -448,12 +447,12 @@ namespace DlDesigner.Control
                                 string setFileNmae = ("/" + file.Name).PadRight(32, '\0');
                                 heaDir.Filename = new byte[32];
                                 heaDir.Filename = Util.getBytes(setFileNmae);
-                                heaDir.Time.Year = (ushort)modifiedJstTime.Year;
-                                heaDir.Time.Mon = (ushort)modifiedJstTime.Month;
-                                heaDir.Time.Day = (ushort)modifiedJstTime.Day;
-                                heaDir.Time.Hour = (ushort)modifiedJstTime.Hour;
-                                heaDir.Time.Min = (ushort)modifiedJstTime.Minute;
-                                heaDir.Time.Sec = (ushort)modifiedJstTime.Second;
+                                heaDir.Time.Year = (ushort)modifiedUtcTime.Year;
+                                heaDir.Time.Mon = (ushort)modifiedUtcTime.Month;
+                                heaDir.Time.Day = (ushort)modifiedUtcTime.Day;
+                                heaDir.Time.Hour = (ushort)modifiedUtcTime.Hour;
+                                heaDir.Time.Min = (ushort)modifiedUtcTime.Minute;
+                                heaDir.Time.Sec = (ushort)modifiedUtcTime.Second;
                                 // Offset is the running byte position of this file's data inside
                                 // the dat file, before that file gets its 16-byte header.
                                 heaDir.Offset = (uint)offset;
