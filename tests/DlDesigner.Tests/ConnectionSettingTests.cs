@@ -9,7 +9,7 @@ using Xunit;
 namespace DlDesigner.Tests
 {
     /// <summary>
-    /// Connection settings (job 14): FormConnectionSetting stores them, FormConnection reads them.
+    /// Connection settings: FormConnectionSetting stores them, FormConnection reads them.
     /// </summary>
     public class ConnectionSettingTests
     {

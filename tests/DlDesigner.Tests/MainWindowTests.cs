@@ -17,7 +17,7 @@ using Xunit;
 namespace DlDesigner.Tests
 {
     /// <summary>
-    /// The editing jobs as the main window runs them: its menu and button handlers on a copy of
+    /// The editing work as the main window runs it: its menu and button handlers on a copy of
     /// the sample project.
     /// </summary>
     public class MainWindowTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 namespace DlDesigner.Tests
 {
     /// <summary>
-    /// The download file (job 13): ProjectControl packs the project's Htmls folder into
+    /// The download file: ProjectControl packs the project's Htmls folder into
     /// RomFiles/user_romfile.dir and .dat.
     /// </summary>
     public class RomFileTests : IDisposable

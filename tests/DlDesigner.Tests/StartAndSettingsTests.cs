@@ -10,7 +10,7 @@ using Xunit;
 namespace DlDesigner.Tests
 {
     /// <summary>
-    /// The first start (job 1) and the language setting (job 6).
+    /// The first start and the language setting.
     /// </summary>
     public class StartAndSettingsTests
     {

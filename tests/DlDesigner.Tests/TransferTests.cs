@@ -11,7 +11,7 @@ using Xunit;
 namespace DlDesigner.Tests
 {
     /// <summary>
-    /// Connection test and Send to device (jobs 14 and 15) against the device stand-in of stubs/,
+    /// Connection test and Send to device against the device stand-in of stubs/,
     /// through ProjectControl.sendRomFile and FormConnection as the main window uses them.
     /// </summary>
     public class TransferTests : IDisposable
