@@ -30,16 +30,16 @@ namespace DlDesigner.Views
 		{
 			get
 			{
-				string text = ConfigFile.Read<string>("Designer.Language", "");
-				if (string.IsNullOrEmpty(text))
+				string language = ConfigFile.Read<string>("Designer.Language", "");
+				if (string.IsNullOrEmpty(language))
 				{
-					text = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
-					if (APP_LANGUAGE_LIST.Count((CodeName cn) => cn.Code == text) == 0)
+					language = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+					if (APP_LANGUAGE_LIST.Count((CodeName cn) => cn.Code == language) == 0)
 					{
-						text = FormAppSetting.APP_LANGUAGE_CODE_EN;
+						language = FormAppSetting.APP_LANGUAGE_CODE_EN;
 					}
 				}
-				return text;
+				return language;
 			}
 			set
 			{

@@ -28,26 +28,26 @@ namespace DlDesigner.Views
 		/// </summary>
 		private void btnRegister_Click(object sender, EventArgs e)
 		{
-			string text = txtBasePath.Text;
+			string basePath = txtBasePath.Text;
 			try
 			{
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(basePath))
 				{
-					DirectoryInfo directoryInfo = new DirectoryInfo(text);
+					DirectoryInfo directoryInfo = new DirectoryInfo(basePath);
 					if (!directoryInfo.Exists)
 					{
 						directoryInfo.Create();
 					}
 					string sourceDirectory = Path.Combine(GlobalConstant.CONF_DIR, "HelloWorldProject");
-					string targetDirectory = Path.Combine(text, "HelloWorldProject");
+					string targetDirectory = Path.Combine(basePath, "HelloWorldProject");
 					// Overwrite is on, so registering again replaces edited sample files.
 					FileSystem.CopyDirectory(sourceDirectory, targetDirectory, true);
-					string sourceDirectory2 = Path.Combine(GlobalConstant.CONF_DIR, "images");
-					string targetDirectory2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "SampleVendor");
-					FileSystem.CopyDirectory(sourceDirectory2, targetDirectory2, true);
+					string imageSourceDirectory = Path.Combine(GlobalConstant.CONF_DIR, "images");
+					string imageTargetDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "SampleVendor");
+					FileSystem.CopyDirectory(imageSourceDirectory, imageTargetDirectory, true);
 					// The same images are also copied into CONF_DIR's Parts folder.
-					targetDirectory2 = Path.Combine(GlobalConstant.CONF_DIR, "Parts");
-					FileSystem.CopyDirectory(sourceDirectory2, targetDirectory2, true);
+					imageTargetDirectory = Path.Combine(GlobalConstant.CONF_DIR, "Parts");
+					FileSystem.CopyDirectory(imageSourceDirectory, imageTargetDirectory, true);
 					// Set only once every copy succeeded; FullName makes a relative entry
 					// absolute.
 					GlobalConstant.PJ_BASE_DIR = directoryInfo.FullName;
