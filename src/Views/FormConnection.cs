@@ -309,31 +309,31 @@ namespace DlDesigner.Views {
                                 if (!LogonDL30Ver2_0(connCtrl, ref err_id)) {
                                     throw new ApplicationException(Resources.ExceptionMessage_PasswordError);
                                 }
-                                int dapo_err = 0;
-                                byte[] sums = new byte[128];
+                                int error_code = 0;
+                                byte[] error_message = new byte[128];
                                 dlgProgress.Invoke((MethodInvoker)delegate {
                                     dlgProgress.barProgress.Value += datBytes.Length / 2;
                                 });
-                                // The same sums buffer and dapo_err are reused for both uploads.
-                                // On failure, dapo_err is appended to the message.
-                                if (connCtrl.put(Util.getBytes("UDAT_P"), datBytes, (uint)datBytes.Length, ref dapo_err, sums, ref err_id)) {
+                                // The same error_message buffer and error_code are reused for both
+                                // uploads. On failure, error_code is appended to the message.
+                                if (connCtrl.put(Util.getBytes("UDAT_P"), datBytes, (uint)datBytes.Length, ref error_code, error_message, ref err_id)) {
                                     dlgProgress.Invoke((MethodInvoker)delegate {
                                         dlgProgress.barProgress.Value += datBytes.Length / 2;
                                     });
                                     dlgProgress.Invoke((MethodInvoker)delegate {
                                         dlgProgress.barProgress.Value += dirBytes.Length / 2;
                                     });
-                                    if (connCtrl.put(Util.getBytes("UDIR_P"), dirBytes, (uint)dirBytes.Length, ref dapo_err, sums, ref err_id)) {
+                                    if (connCtrl.put(Util.getBytes("UDIR_P"), dirBytes, (uint)dirBytes.Length, ref error_code, error_message, ref err_id)) {
                                         dlgProgress.Invoke((MethodInvoker)delegate {
                                             dlgProgress.barProgress.Value += dirBytes.Length / 2;
                                         });
                                     } else {
                                         connCtrl.close();
-                                        throw new ApplicationException(Resources.ExceptionMessage_FailedCode + dapo_err);
+                                        throw new ApplicationException(Resources.ExceptionMessage_FailedCode + error_code);
                                     }
                                 } else {
                                     connCtrl.close();
-                                    throw new ApplicationException(Resources.ExceptionMessage_FailedCode + dapo_err);
+                                    throw new ApplicationException(Resources.ExceptionMessage_FailedCode + error_code);
                                 }
                                 connCtrl.close();
                             }
