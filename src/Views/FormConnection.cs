@@ -482,9 +482,9 @@ namespace DlDesigner.Views {
         private PROTOCOL_TYPE GetProtocolType(NetworkCipherConnectionControl connCtrl) {
             if (!GlobalConstant.USE_USB_COM) {
                 string address = getAddress().ToString();
-                ushort check_code = 0;
+                ushort dev_id = 0;
                 ushort[] version = new ushort[3];
-                byte id_length = 0;
+                byte status = 0;
                 int err_id = 0;
                 if (connCtrl.client_open(address, GlobalConstant.SELECTED_NETWORK_PORT(GlobalConstant.DEV_TYPE), ref err_id)) {
                     // Credentials go into 64-byte zero-padded buffers. CopyTo throws if an encoded
@@ -493,7 +493,7 @@ namespace DlDesigner.Views {
                     byte[] password = new byte[64];
                     Util.getBytes(GlobalConstant.SERV_LOGIN_ID).CopyTo(login_id, 0);
                     Util.getBytes(GlobalConstant.SERV_PASSWORD).CopyTo(password, 0);
-                    if (connCtrl.connect(login_id, password, ref check_code, version, ref id_length, ref err_id, GlobalConstant.DEV_TYPE)) {
+                    if (connCtrl.connect(login_id, password, ref dev_id, version, ref status, ref err_id, GlobalConstant.DEV_TYPE)) {
                         // The probe connection is always closed, and callers open a fresh one for
                         // the real logon.
                         connCtrl.close();
@@ -522,16 +522,16 @@ namespace DlDesigner.Views {
         private bool LogonDL30Ver2_0(NetworkCipherConnectionControl connCtrl, ref int err_id) {
             if (!GlobalConstant.USE_USB_COM) {
                 string address = getAddress().ToString();
-                ushort check_code = 0;
+                ushort dev_id = 0;
                 ushort[] version = new ushort[3];
-                byte id_length = 0;
+                byte status = 0;
                 int port = GlobalConstant.SELECTED_NETWORK_PORT(GlobalConstant.DEV_TYPE);
                 if (connCtrl.client_open(address, port, ref err_id)) {
                     byte[] login_id = new byte[64];
                     byte[] password = new byte[64];
                     Util.getBytes(GlobalConstant.SERV_LOGIN_ID).CopyTo(login_id, 0);
                     Util.getBytes(GlobalConstant.SERV_PASSWORD).CopyTo(password, 0);
-                    if (connCtrl.connect(login_id, password, ref check_code, version, ref id_length, ref err_id, GlobalConstant.DEV_TYPE)) {
+                    if (connCtrl.connect(login_id, password, ref dev_id, version, ref status, ref err_id, GlobalConstant.DEV_TYPE)) {
                         if (connCtrl.login(login_id, password, ref err_id)) {
                             return true;
                         }
