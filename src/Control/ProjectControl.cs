@@ -488,10 +488,9 @@ namespace DlDesigner.Control
 
                                 offset += file.Length;
                                 // The total data plus the 16-byte header added later must not
-                                // exceed 4 MB less the 128 KB of the dir file, the limit checked at
-                                // send. A file that pushes it over has already been written before
-                                // this throws.
-                                if (offset + 16L > 4194304L - 131072L)
+                                // exceed DAT_MAX_LEN, the limit checked at send. A file that pushes
+                                // it over has already been written before this throws.
+                                if (offset + 16L > DAT_MAX_LEN)
                                 {
                                     throw new IOException(Properties.Resources.ExceptionMessage_MargedFileSizeOverMax);
                                 }
@@ -540,6 +539,16 @@ namespace DlDesigner.Control
             // This is the 1 MB per-file cap, the same as the one checked in createRomFile.
             return 1048576L;
         }
+
+        /// <summary>
+        /// dirファイルの最大サイズ（128KB）
+        /// </summary>
+        private const long DIR_MAX_LEN = 131072L;
+
+        /// <summary>
+        /// datファイルの最大サイズ（4MBからdirファイル分を除く）
+        /// </summary>
+        private const long DAT_MAX_LEN = 4194304L - DIR_MAX_LEN;
 
         /// <summary>
         /// 16バイトのヘッダーを追加して、ハッシュ情報を書き込む
@@ -612,13 +621,11 @@ namespace DlDesigner.Control
             }
             // The limits are 128 KB for dir and 4 MB minus that for dat, both checked on the files
             // as saved, headers included.
-            long dirMaxLen = 131072;
-            if (dirFile.Length > dirMaxLen)
+            if (dirFile.Length > DIR_MAX_LEN)
             {
                 throw new IOException(Properties.Resources.ExceptionMessage_FileSizeOverMax);
             }
-            long datMaxLen = 4194304L - dirMaxLen;
-            if (datFile.Length > datMaxLen)
+            if (datFile.Length > DAT_MAX_LEN)
             {
                 throw new IOException(Properties.Resources.ExceptionMessage_FileSizeOverMax);
             }
