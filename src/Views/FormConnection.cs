@@ -180,9 +180,9 @@ namespace DlDesigner.Views {
                             int err_id = 0;
                             using (NetworkCipherConnectionControl connCtrl = new NetworkCipherConnectionControl()) {
                                 if (!LogonDL30Ver2_0(connCtrl, ref err_id)) {
-                                    // A password error is handled as a credential rejection: the user is
-                                    // asked to log in and one retry is made. Any other code is a
-                                    // plain connection error.
+                                    // A password error is handled as a credential rejection:
+                                    // the user is asked to log in and one retry is made. Any
+                                    // other code is a plain connection error.
                                     if (err_id == (int)NetworkCipherConnectionControl.DL30XferErrEnum.IDS_PASSWORD_ERR) {
                                         FormLogin dlg = new FormLogin();
                                         if (dlg.ShowDialog() != DialogResult.OK) {
@@ -474,10 +474,10 @@ namespace DlDesigner.Views {
 
         /// <summary>
         /// Probes the device with a version-2 handshake using the stored credentials. Success means
-        /// protocol 2. A failed handshake means protocol 1, unless err_id is IDS_NO_SUPPORT or the project
-        /// targets PRJ_DEV_TYPE_G; both of those are reported as a project format mismatch. In USB
-        /// mode, or when the socket cannot be opened, the result is PROTOCOL_TYPE_NONE, which
-        /// callers report as a generic failure.
+        /// protocol 2. A failed handshake means protocol 1, unless err_id is IDS_NO_SUPPORT or the
+        /// project targets PRJ_DEV_TYPE_G; both of those are reported as a project format mismatch.
+        /// In USB mode, or when the socket cannot be opened, the result is PROTOCOL_TYPE_NONE,
+        /// which callers report as a generic failure.
         /// </summary>
         private PROTOCOL_TYPE GetProtocolType(NetworkCipherConnectionControl connCtrl) {
             if (!GlobalConstant.USE_USB_COM) {
