@@ -217,18 +217,20 @@ namespace DlDesigner.Control
                 {
                     List<PartsControl> backList = new List<PartsControl>();
 
-                    // Child index 0 is the frontmost control. Re-adding controls with AddRange
-                    // moves them to the end (the back), in list order. Moving the control just in
-                    // front of this one, plus every control behind this one, to the back in their
-                    // old order leaves this control one step nearer the front.
+                    // Child index 0 is the frontmost control. SendToBack moves a control to the
+                    // end (the back). Moving the control just in front of this one, plus every
+                    // control behind this one, to the back in their old order leaves this control
+                    // one step nearer the front.
                     backList.Add((PartsControl)Parent.Controls[index-1]);
                     for (int i = index + 1; i < Parent.Controls.Count; i++)
                     {
                         backList.Add((PartsControl)Parent.Controls[i]);
                     }
-                    // Each control passed to AddRange is taken out of its old slot first, so
-                    // nothing is duplicated and the relative order of the moved controls is kept.
-                    Parent.Controls.AddRange(backList.ToArray());
+                    // Sending them back one by one in list order keeps their relative order.
+                    foreach (PartsControl partsCtrl in backList)
+                    {
+                        partsCtrl.SendToBack();
+                    }
 
                     resetLayerNo();
                     changeParts(this, EventArgs.Empty);
@@ -243,8 +245,8 @@ namespace DlDesigner.Control
                 if (index < Parent.Controls.Count - 1)
                 {
                     List<PartsControl> backList = new List<PartsControl>();
-                    // Re-adding this control, then everything from two places behind it onward,
-                    // moves this control one step back. The control directly behind it is not
+                    // Sending this control, then everything from two places behind it onward, to
+                    // the back moves this control one step back. The control directly behind it is not
                     // moved, so it ends up in front of this one.
                     backList.Add(this);
                     // Starting at index + 2 skips the control this one is swapping with. If this
@@ -254,7 +256,10 @@ namespace DlDesigner.Control
                     {
                         backList.Add((PartsControl)Parent.Controls[i]);
                     }
-                    Parent.Controls.AddRange(backList.ToArray());
+                    foreach (PartsControl partsCtrl in backList)
+                    {
+                        partsCtrl.SendToBack();
+                    }
 
                     resetLayerNo();
                     changeParts(this, EventArgs.Empty);

@@ -97,6 +97,11 @@ namespace DlDesigner.Tests
             return rows.First(r => TestUtil.Field<Label>(r, "lblName").Text == name);
         }
 
+        private static void menu(PartsControl partsCtrl, string text)
+        {
+            partsCtrl.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+        }
+
         [Fact]
         public void OpenShowsThePagesAndPartsOfTheProject()
         {
@@ -262,6 +267,14 @@ namespace DlDesigner.Tests
         public void PartsAreSelectedMovedCopiedEditedAndDeleted()
         {
             openSamplePage();
+            // One step forward and one step backward, in the drawing and in LayerNo.
+            List<PartsControl> layers = parts;
+            menu(layers[2], Resources.Menu_Parts_Front);
+            Assert.Equal(new[] { layers[0], layers[2], layers[1] }, parts);
+            menu(layers[0], Resources.Menu_Parts_Back);
+            Assert.Equal(new[] { layers[2], layers[0], layers[1] }, parts);
+            Assert.Equal(new[] { 3, 2, 1 }, parts.Select(p => p.myPartsProperty.LayerNo));
+
             PartsControl lamp = parts.First(p => p.myPartsProperty.key == "Lamp");
             select(lamp);
             Assert.Equal(lamp, mainField<PartsControl>("nowEditParts"));
