@@ -3199,6 +3199,12 @@ namespace DlDesigner.Views
                         if (partsProp is LampProperty)
                         {
                             defaultDispMode = ((LampProperty)partsProp).DefaultDispMode;
+                            // A two-channel lamp lists no ON; it is drawn and run as ON1, so the
+                            // row shows ON1 rather than clearing the value it cannot select.
+                            if (defaultDispMode == "ON" && !((LampProperty)partsProp).On1Only)
+                            {
+                                defaultDispMode = "ON1";
+                            }
                         }
                         if (defaultDispMode != null && prop.changeSelectProp(defaultDispMode))
                         {

@@ -380,6 +380,9 @@ namespace DlDesigner.Tests
             ButtonProperty button = (ButtonProperty)parts.First(p => p.myPartsProperty.key == "Button").myPartsProperty;
             button.Mode = "MOM";
             place<LampProperty>(p => !p.On1Only).DefaultDispMode = "ALLON";
+            // Switched ON from its menu, a two-channel lamp starts as ON1.
+            place<LampProperty>(p => !p.On1Only);
+            menu(mainField<PartsControl>("nowEditParts"), Resources.Menu_Parts_OnOff);
             place<LampButtonProperty>(p => !p.On1Only).DefaultDispMode = "ON2";
             place<DataDispProperty>(p => true).DefaultValue = 1.5;
             place<GaugeProperty>(p => true).MaxScale = 99.5;
@@ -400,6 +403,7 @@ namespace DlDesigner.Tests
             {
                 Assert.Equal("ON", browser.WaitFor("$('#Lamp_001').text()", "ON"));
                 Assert.Equal("ALL ON", browser.Evaluate("$('#Lamp_002').text()"));
+                Assert.Equal("ON", browser.Evaluate("$('#Lamp_003').text()"));
                 Assert.Equal("ON2", browser.Evaluate("$('#LampButton_001').text()"));
                 Assert.Equal("1.5", browser.Evaluate("$('#DataDisp_001').text()"));
                 Assert.Equal("2.5", browser.Evaluate("$('#DataInput_001').text()"));

@@ -473,6 +473,7 @@ $(window).on('onReadData_' + on2Type, function(e, data){
 
 $(window).on('onLoad', function(){
     switch (defaultDispMode) {
+        case 'ON':
         case 'ON1':
             setProp(1, 0);
             break;
