@@ -2057,7 +2057,7 @@ namespace DlDesigner.Views
 
                     PropertyContainer propDefaultMode = this.createPartsPropContainer(Resources.PartsProp_InitialDisplayState);
                     // The state list also depends on On1Only.
-                    propDefaultMode.setSelectProp(GlobalConstant.DISP_MODE_LIST(lampProp.On1Only), Convert.ToString(lampProp.DefaultDispMode));
+                    propDefaultMode.setSelectProp(GlobalConstant.DISP_MODE_LIST(lampProp.On1Only), getLampDispMode(lampProp));
                     propDefaultMode.changeString += new PropertyEventHandler<string>(delegate(object sender, PropertyEventArgs<string> e)
                     {
                         lampProp.DefaultDispMode = e.value;
@@ -2940,6 +2940,17 @@ namespace DlDesigner.Views
         }
 
         /// <summary>
+        /// ランプの初期表示状態を、その選択肢の中の値で取得する
+        /// </summary>
+        /// <returns>2CHランプの ON は、描画と実行と同じく ON1</returns>
+        private static string getLampDispMode(LampProperty lampProp)
+        {
+            // A two-channel lamp lists no ON, so its row shows ON1 rather than clearing the value
+            // it cannot select.
+            return (lampProp.DefaultDispMode == "ON" && !lampProp.On1Only) ? "ON1" : lampProp.DefaultDispMode;
+        }
+
+        /// <summary>
         /// パーツプロパティのプロパティ表示領域を生成する
         /// </summary>
         /// <returns>生成されたプロパティ表示領域</returns>
@@ -3198,13 +3209,7 @@ namespace DlDesigner.Views
                         }
                         if (partsProp is LampProperty)
                         {
-                            defaultDispMode = ((LampProperty)partsProp).DefaultDispMode;
-                            // A two-channel lamp lists no ON; it is drawn and run as ON1, so the
-                            // row shows ON1 rather than clearing the value it cannot select.
-                            if (defaultDispMode == "ON" && !((LampProperty)partsProp).On1Only)
-                            {
-                                defaultDispMode = "ON1";
-                            }
+                            defaultDispMode = getLampDispMode((LampProperty)partsProp);
                         }
                         if (defaultDispMode != null && prop.changeSelectProp(defaultDispMode))
                         {
