@@ -246,8 +246,8 @@ namespace DlDesigner.Control
                 {
                     List<PartsControl> backList = new List<PartsControl>();
                     // Sending this control, then everything from two places behind it onward, to
-                    // the back moves this control one step back. The control directly behind it is not
-                    // moved, so it ends up in front of this one.
+                    // the back moves this control one step back. The control directly behind it is
+                    // not moved, so it ends up in front of this one.
                     backList.Add(this);
                     // Starting at index + 2 skips the control this one is swapping with. If this
                     // control is already second from the back, only this control is moved to the
